@@ -178,7 +178,7 @@ public partial class Main_Menu_Script : MonoBehaviour
         Debug.Log("_signature = " + _signature);
 
         //결과 코드 체크
-        if (_result == InAppResult.InApp_OK)
+        if (_result == InAppResult.SUCCESS)
         {
             AppCode = "YOUR_APP_CODE";
             BillInfo = _signature;

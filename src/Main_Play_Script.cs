@@ -5,25 +5,6 @@ public partial class Main_Play_Script : MonoBehaviour {
 
     #region - Define -
 
-    // Play State
-    private enum State { Ready,
-                         Ready_To_Go,
-                         Go_To_Play,
-                         Play,
-                         StageClear,
-                         StageClear_To_NextSage,
-                         StageClear_To_Exit,
-                         StageFail,
-                         StageFail_To_Retry,
-                         StageFail_To_Exit,
-                         Pause,
-                         Exit,
-                         BossOpenEvent,      // 보스가 등장하며 연출된다;
-                         BossClearEvent,     // 보스가 삭제되며 게임 종료 연출;
-                         EndlessWave,        // 몇 Wave 구간이라는 것을 표현;
-                         EndlessClear,       // Wave 구간이 클리어 되어 보상 수령창(Retry Or Exit), 이 상태에서 버프,스킬 장착해제 가능;
-                         Boss_Ending,        // 보스 웨이브만 해당;
-                         EndlessStageClear }
 
     #endregion
 
@@ -255,18 +236,6 @@ public partial class Main_Play_Script : MonoBehaviour {
 
     // 현재 필드안에 유저들의 숫자;
     private int Player_UnitCount;
-
-    /// <summary>
-    /// This sorts units in ascending order of EnemyBP. Both arguments must be Unit_Script, or the
-    /// cast throws.
-    /// </summary>
-    public class BattingPointComparer : IComparer
-    {
-        public int Compare(object x, object y)
-        {
-            return ((Unit_Script)x).EnemyBP.CompareTo(((Unit_Script)y).EnemyBP);
-        }
-    }
 
     public BattingPointComparer BattingPointSort = new BattingPointComparer();
 

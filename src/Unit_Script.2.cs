@@ -2,14 +2,6 @@ using UnityEngine;
 
 public partial class Unit_Script : MonoBehaviour {
 
-public enum AniState{
-		Stand,
-		Move,
-		Atk,
-		Victory,
-		Down,
-}
-
 // Use this for initialization
 void Start () {
 

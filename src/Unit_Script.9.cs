@@ -26,6 +26,7 @@ public partial class Unit_Script : MonoBehaviour
         Arale_SP_13,
         Arale_SP_14,
         Arale_SP_15,
+        NoneState,
     }
 
     private void Shot_Make(int ShotKind)

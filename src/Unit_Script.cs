@@ -2,6 +2,125 @@ using UnityEngine;
 
 public partial class Unit_Script : MonoBehaviour
 {
+    #region - Variable -
+
+    // Scene references, found in Awake.
+    private Main_Play_Script MainPlayScript;
+    private Transform Unit_Transform;
+    private PackedSprite Unit_Img;
+    public Transform Distace_Point;
+    private PackedSprite HP_Gauge_BG_Img;
+    private PackedSprite HP_Gauge_Img;
+    private PackedSprite Arale_Aurora_Img;
+    private PackedSprite[] Atk_Effect = new PackedSprite[8];
+    private PackedSprite[] AraleSkill_0 = new PackedSprite[3];
+    private PackedSprite[] AraleSkill_1 = new PackedSprite[8];
+    private float[] AraleSkill_1_YPOS = new float[5];
+    private PackedSprite[] AraleSkill_2 = new PackedSprite[3];
+    private PackedSprite[] AraleSkill_5 = new PackedSprite[4];
+    private float[,] AraleSkill_5_XYPOS = new float[4, 2];
+    private Shot_Script[] Shot_OJ = new Shot_Script[10];
+
+    // Animation: AniData[unit kind][AniKind][AniIndex] is a sprite frame; Atk_Frame is the frame
+    // of the attack row on which each unit kind deals its hit.
+    private int[][][] AniData = new int[108][][];
+    private int[] Atk_Frame = new int[108] {
+        2, 2, 1, 0, 2, 2, 3, 1, 2, 2, 3, 4, // 0-11
+        2, 2, 2, 2, 2, 2, 2, 2, 2, 1, 2, 2, // 12-23
+        2, 2, 1, 0, 2, 2, 2, 3, 2, 3, 2, 2, // 24-35
+        3, 2, 1, 2, 2, 2, 3, 3, 1, 2, 2, 2, // 36-47
+        2, 1, 1, 0, 4, 2, 2, 2, 1, 3, 4, 2, // 48-59
+        0, 1, 2, 2, 2, 2, 2, 3, 2, 0, 4, 0, // 60-71
+        1, 2, 3, 4, 3, 2, 4, 2, 0, 0, 4, 2, // 72-83
+        3, 7, 0, 3, 3, 2, 3, 7, 5, 0, 3, 2, // 84-95
+        2, 3, 3, 2, 3, 7, 5, 0, 0, 0, 0, 0 // 96-107
+    };
+    public AniState AniKind;
+    private int AniIndex;
+    private float AniTime;
+
+    // Identity and mode.
+    private int UnitIndex;
+    private bool HardModeCheck;
+    public bool BossCheck;
+    public bool BaseUnitCheck;
+    private bool BaseUnitDieCheck;
+    private bool BaseAniCheck;
+    private float BaseAniTime;
+    private int BaseAniCount_0;
+    private float BaseAniCount_1;
+    private bool SenbeModeCheck;
+    public float SenbeMoveStopTime;
+    private bool SenbeEndLineCheck;
+    private int SenbeSoundIndex;
+    private bool JumpMoveUnitCheck;
+    private float[] JumpMove = new float[3];
+    // Where player units stop and where enemies start and stop; CharInit changes them only on
+    // endless and random stages.
+    private float PlayerUnitEndXPos = 280f;
+    private float EnemyStartXPos = 300f;
+    private float EnemyEndXPos = -300f;
+
+    // Stats.
+    public int MaxHP;
+    public int NowHP;
+    private int Speed;
+    private float Atk_Distacne;
+    private int Atk_Result;
+    public int Def_Result;
+    private float Atk_delay;
+    private float Atk_Now_delay;
+    private float SkillCheckResult;
+    private int SetGold;
+    private int SetExp;
+    private float AutoHP_Time;
+
+    // Attack state: Atk_Index is the target's slot, -1 for none.
+    private bool Atk_Check;
+    private bool Atk_Operation_Check;
+    private int Atk_Index = -1;
+    private int Tubo_Atk_Index;
+    private bool Wait_Check;
+    private bool Atk_AniCheck;
+    private int Atk_AniIndex;
+    private float Atk_AniTime_0;
+    private float Atk_AniTime_1;
+    private bool SantaCheck;
+    private bool Unit_5_KnockBackCheck, Unit_6_StunCheck, Unit_8_KnockBackCheck, Unit_9_KnockBackCheck,
+                 Unit_10_ShockCheck, Unit_11_StunCheck, Unit_12_StunCheck;
+
+    // Arale (unit 0).
+    public bool AraleSkillCheck;
+    private int AraleSkill_Index;
+    private int AraleSkill_Grade;
+    public bool Arale_SP_14_Check;
+    private bool AuroraCheck;
+    private float AuroraAniTime, AuroraScaleX, AuroraScaleY;
+
+    // Status effects. Hide_Count: 0 visible, 1 hidden, 2 used up.
+    public float ShockTime;
+    private int Shock_Effect_OJ_Index;
+    public float StunTime;
+    private int Stun_Effect_OJ_Index;
+    public float KnockBackTime;
+    private float KnockBackDistace;
+    private int DotDamage;
+    private float DotDamageTime;
+    private int DotDamage_Effect_OJ_Index;
+    public int Hide_Count;
+    private float Hide_Time;
+
+    // Death.
+    public bool Die_Check;
+    public bool Destroy_Check;
+    public bool ScreenOut_Check;
+    private int[] ScreenOutSpeed = new int[2];
+    private float Die_AniCount_0;
+    private int Die_AniCount_1;
+    private bool Die_AniEffectCheck;
+
+    #endregion
+
     /// <summary>
     /// Caches this unit's child sprites, hides the skill and effect images, and fills AniData with
     /// frame sequences. Awake runs before any Start, so other scripts can use these fields from

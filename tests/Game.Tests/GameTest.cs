@@ -35,6 +35,26 @@ public abstract class GameTest : IDisposable
 
     protected void Wait(float seconds) { Engine.Run(seconds); }
 
+    protected void Back() { FrontEnd.Back(); }
+
+    // The title, a save slot and its start button; a new slot plays the opening first.
+    protected void StartGame(int slot)
+    {
+        Wait(1);
+        Tap("Logo_Button", slot + "_SP_Slot_Button", "0_Start_Button");
+        Wait(30);
+    }
+
+    // Pages through every tutorial page that is open.
+    protected void CloseTutorials()
+    {
+        for (int i = 0; i < 10 && FrontEnd.Tap("100_Next_BG_Button"); i++) { }
+    }
+
+    protected static bool Shown(string panel) { return FrontEnd.Look().Contains("[" + panel + "]"); }
+
+    protected static string Text(string name) { return GameObject.Find(name).GetComponent<SpriteText>().Text; }
+
     protected void Tap(params string[] names)
     {
         foreach (string name in names) Assert.True(FrontEnd.Tap(name), "no button " + name);

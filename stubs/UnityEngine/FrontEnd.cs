@@ -35,11 +35,11 @@ namespace UnityEngine
                     case "release": if (!Hold(arg, false)) Say("no button " + arg); break;
                     case "back": Back(); break;
                     case "look": Out.Write(Look()); break;
-                    case "quit": Engine.Quit(); return;
+                    case "quit": Engine.QuitRequested = true; break;
                     default: Say("commands: wait S, tap NAME, hold NAME, release NAME, back, look, quit"); break;
                 }
             }
-            if (!Engine.Quitting) Engine.Quit();
+            Engine.Quit();
         }
 
         // The newest active button of that name.

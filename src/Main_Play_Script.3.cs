@@ -662,7 +662,7 @@ public partial class Main_Play_Script : MonoBehaviour {
 			|| PlayerUnit[Arale].StunTime != 0.0f)
 		{
 			// 버튼
-			if(PlayerUnit[Arale] != null && PlayerUnit[Arale].AraleSkillCheck == true)
+			if(PlayerUnit[Arale] != null && PlayerUnit[Arale].AraleSkillCheck == true && Left_Button_Img != null)
 			{
 				Left_Button_Img.PlayAnim(0);
 				Right_Button_Img.PlayAnim(0);

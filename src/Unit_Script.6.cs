@@ -607,9 +607,7 @@ public partial class Unit_Script : MonoBehaviour
 					Atk_AniTime_0 = 4;
 					((AutoSpriteBase)Atk_Effect[0]).PlayAnim(1);
 					Atk_Effect[0].transform.localPosition = new Vector3( Atk_Effect[0].transform.localPosition.x , Atk_Effect[0].transform.localPosition.y+0.2f , Atk_Effect[0].transform.localPosition.z );
-					// Unlike the X shifts, this +0.2 on the start point has no matching -0.2, so
-					// its Y creeps up by 0.2 with every use.
-					Atk_Effect[1].transform.localPosition = new Vector3( Atk_Effect[1].transform.localPosition.x , Atk_Effect[1].transform.localPosition.y+0.2f , Atk_Effect[1].transform.localPosition.z );
+					Atk_Effect[1].transform.localPosition = new Vector3( Atk_Effect[1].transform.localPosition.x , Atk_Effect[1].transform.localPosition.y , Atk_Effect[1].transform.localPosition.z );
 				}
 			}
 			else if( AniIndex == 4 )

@@ -771,6 +771,9 @@ public partial class Unit_Script : MonoBehaviour
                             }
                         }
                     }
+                    // Cleared after use, as units 5, 9 and 10 do, so the roll holds for this
+                    // attack only.
+                    Unit_8_KnockBackCheck = false;
                 }
             }
         }

@@ -261,9 +261,11 @@ public partial class Unit_Script : MonoBehaviour {
 						}
 					}
 				}
-			}else if(AniData[UnitIndex][(int)AniKind].Length - 1 == AniIndex) {
+			}else if(AniData[UnitIndex][(int)AniKind].Length - 1 == AniIndex && !Destroy_Check) {
 				
-				// Rewards are paid only for indices above 12.
+				// The last frame shows for several updates, and the unit is only removed on a later
+				// one, so Destroy_Check keeps this block to one run. Rewards are paid only for
+				// indices above 12.
 				if(UnitIndex > 12) {
 					//골드 획득
 					float

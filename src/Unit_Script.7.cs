@@ -32,10 +32,11 @@ public partial class Unit_Script : MonoBehaviour
             }
             else if (UnitIndex == 11) //켄카
             {
-                // SpecialAttack uses projectile id 701 for this unit.
-                if (AniKind == AniState.Attack)
+                // SpecialAttack uses projectile id 701 for this unit. Both drop onto the chosen
+                // enemy, so nothing is fired when that enemy is already gone.
+                if (AniKind == AniState.Attack && MainPlayScript.EnemyUnit[Tubo_Atk_Index])
                     Shot_Make(UnitIndex); //발사체 생성
-                else if (AniKind == AniState.SpecialAttack)
+                else if (AniKind == AniState.SpecialAttack && MainPlayScript.EnemyUnit[Tubo_Atk_Index])
                     Shot_Make(701); //발사체 생성
             }
             else if (UnitIndex == 12) //썬메이드

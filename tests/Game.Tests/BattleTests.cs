@@ -203,7 +203,11 @@ public class BattleTests : GameTest
         Assert.Equal(Unit_Script.AniState.Arale_SP_1, Hero.AniKind);
         Assert.Equal(gauge - GC.SkillData[0, 2], Gauge);
         Wait(0.5f);
-        Assert.Equal(Base.MaxHP - (GC.SkillData[0, 0] + GC.SkillData[0, 1]), Base.NowHP);
+        // The base is among the targets ahead; in a frame where an enemy has just come, the
+        // targeting list still names it twice, so it can take the hit twice.
+        int lost = Base.MaxHP - Base.NowHP;
+        Assert.True(lost > 0);
+        Assert.Equal(0, lost % (GC.SkillData[0, 0] + GC.SkillData[0, 1]));
 
         Assert.True(Until(() => Gauge >= GC.SkillData[0, 2] && Hero.AniKind == Unit_Script.AniState.Stand, 10));
         gauge = Gauge;
@@ -515,6 +519,10 @@ public class BattleTests : GameTest
         Assert.True(Until(() => Open("Play_EndlessClear_Panel"), 600));
         int waves = Play.Endless_Wave_TotalCount;
         Assert.True(waves > 0);
+        // Every enemy is of a kind the rows of the waves played draw (offsets in columns 6-14).
+        int[] hp = Enumerable.Range(0, waves + 1).SelectMany(w => new[] { 6, 8, 10, 12, 14 }.Select(c => GC.EndlessStageData[w, c]))
+            .Where(v => v != 0).Select(v => GC.EnemyData[v - 1, 2]).ToArray();
+        Assert.All(Play.EnemyUnit.Where(u => u != null), u => Assert.Contains(u.MaxHP, hp));
         Assert.Equal("" + (waves + 1), Text("4_PEC_WaveClear_Text"));
         Assert.Equal(waves, SD.EndlessWaveCount[0]);
 

@@ -623,8 +623,9 @@ public class BattleTests : GameTest
         StartFight();
         Assert.True(Until(() => Play.StageClearGetGold > 0, 60));
         Wait(0.2f);
-        Assert.Equal(GC.EnemyData[0, 13], Play.StageClearGetGold);
-        Assert.Equal(GC.EnemyData[0, 14], SD.Char_EXP);
+        // Stage 0 sends kinds 13 and 15 (EnemyData rows 0 and 2).
+        Assert.Contains(Play.StageClearGetGold, new[] { GC.EnemyData[0, 13], GC.EnemyData[2, 13] });
+        Assert.Contains(SD.Char_EXP, new[] { GC.EnemyData[0, 14], GC.EnemyData[2, 14] });
 
         Assert.True(Until(() => SD.Char_Level == 2, 200));
         Assert.Equal(0, SD.Char_EXP);

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's asset store: reads the blank placeholders in Resources/*.txt.
 // A line at the left margin starts a resource: a path alone begins a prefab whose objects follow,
 // indented two spaces a level ("name: Component, Component"); "path: Texture" or
-// "path: AudioClip" is a blank asset.
+// "path: AudioClip" is a blank asset. A line starting with # is a comment.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -38,7 +38,7 @@ namespace UnityEngine
             foreach (string file in Directory.GetFiles(folder, "*.txt"))
                 foreach (string line in File.ReadAllLines(file))
                 {
-                    if (line.Trim().Length == 0) continue;
+                    if (line.Trim().Length == 0 || line[0] == '#') continue;
                     if (line[0] != ' ')
                     {
                         int colon = line.IndexOf(": ");

@@ -48,7 +48,7 @@ public class PackedSprite : AutoSpriteBase { }
 
 public class UIButton : AutoSpriteBase, IUIObject
 {
-    public enum CONTROL_STATE { NORMAL, OVER, ACTIVE, DISABLED }
+    public enum CONTROL_STATE { NORMAL, ACTIVE = 2 }
 
     EZValueChangedDelegate changed;
 

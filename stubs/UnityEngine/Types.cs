@@ -10,8 +10,6 @@ namespace UnityEngine
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 
         internal static Vector3 Offset(Vector3 a, Vector3 b, float sign) { return new Vector3(a.x + sign * b.x, a.y + sign * b.y, a.z + sign * b.z); }
-
-        public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
     }
 
     public struct Vector2
@@ -57,11 +55,11 @@ namespace UnityEngine
 
     public enum KeyCode { Escape = 27 }
 
-    public enum Space { World, Self }
+    public enum Space { Self }
 
-    public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
+    public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Nothing = 4 }
 
-    public enum SystemLanguage { Chinese = 6, English = 10, Korean = 23, Thai = 36 }
+    public enum SystemLanguage { English = 10 }
 
     // Blank placeholder assets: a name and nothing else.
     public class Texture : Object { }

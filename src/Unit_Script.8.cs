@@ -64,8 +64,8 @@ public partial class Unit_Script : MonoBehaviour {
 			NowHP = 0;
 			Die_Check = true;
 			if(DotDamage != 0) {
-				// Only the effect is flagged. DotDamage is left as it is.
 				MainPlayScript.Effect_OJ[DotDamage_Effect_OJ_Index].Destroy_Check = true;
+				DotDamage = 0;
 			}
 		}
 		

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -689,5 +690,30 @@ public class BattleTests : GameTest
         Assert.True(Until(() => wall.MaxHP - wall.NowHP >= 4 && drampire.AniKind != Unit_Script.AniState.Attack, 120));
         Assert.Equal(rest.x, start.localPosition.x, 3);
         Assert.Equal(rest.y, start.localPosition.y, 3);
+    }
+
+    [Fact]
+    public void AnEnemyThatFallsBurningTakesNoMoreBurnHits()
+    {
+        SD.Char_Level = 20;
+        SD.Arale_Skill_Slot[0] = 8;     // the multi-hit that sets enemies burning
+        SD.Arale_Skill_Grade_Slot[0] = 1;
+        GC.StageData[0, 9] = 33;        // stage 0 sends kind 45 only, whose fall lasts 1.2 s
+        GC.StageData[0, 10] = 100;
+        ToMenu();
+        EnterStage(0);
+        StartFight();
+        // A fallen enemy keeps the effects it fell with; a burn tick on it would add a hit effect.
+        var fallen = new Dictionary<Unit_Script, Effect_Script[]>();
+        Assert.True(Until(() => fallen.Count >= 4, 120, () =>
+        {
+            FrontEnd.Tap("40_PUP_Skill_Button");
+            foreach (Unit_Script u in Play.EnemyUnit.Where(u => u != null && u.Die_Check && !u.BaseUnitCheck))
+            {
+                Effect_Script[] now = u.gameObject.GetComponentsInChildren<Effect_Script>();
+                if (!fallen.ContainsKey(u)) fallen[u] = now;
+                else Assert.Empty(now.Except(fallen[u]));
+            }
+        }));
     }
 }

@@ -20,7 +20,12 @@ public partial class Unit_Script : MonoBehaviour
             // hit.
             if (UnitIndex == 0 || UnitIndex == 4 || UnitIndex == 6 || UnitIndex == 14 || UnitIndex == 18 || UnitIndex == 23 || UnitIndex == 29 || UnitIndex == 35 || UnitIndex == 41 || UnitIndex == 21 || UnitIndex == 26 || UnitIndex == 38 || UnitIndex == 44 || UnitIndex == 49 || UnitIndex == 50 || UnitIndex == 56 || UnitIndex == 61 || UnitIndex == 72 || UnitIndex == 22 || UnitIndex == 32 || UnitIndex == 25 || UnitIndex == 46 || UnitIndex == 31 ||
                 UnitIndex == 87 || UnitIndex == 45 || UnitIndex == 47 || UnitIndex == 48 || UnitIndex == 53 || UnitIndex == 54 || UnitIndex == 55 || UnitIndex == 63 || UnitIndex == 64 || UnitIndex == 65 || UnitIndex == 68 || UnitIndex == 73 || UnitIndex == 79 || UnitIndex == 57 || UnitIndex == 67 || UnitIndex == 94 || UnitIndex == 95 || UnitIndex == 96 || UnitIndex == 97)
-                Shot_Make(UnitIndex); //발사체 생성
+            {
+                // An enemy's shot is aimed at the ally it chose, so nothing is fired when that
+                // ally is already gone.
+                if (UnitIndex < 13 || MainPlayScript.PlayerUnit[Atk_Index])
+                    Shot_Make(UnitIndex); //발사체 생성
+            }
             else if (UnitIndex == 7) //키리하라
             {
                 // The projectile id depends on the animation. Attack uses the unit's own index and

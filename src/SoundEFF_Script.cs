@@ -128,6 +128,11 @@ public class SoundEFF_Script : MonoBehaviour
 	}
 	public void Stop(int Index)
 	{
+		// -1 is what Play returns with effects off; there is nothing to stop then.
+		if(Index < 0)
+		{
+			return;
+		}
 		SoundSource[Index].Stop();
 	}
 

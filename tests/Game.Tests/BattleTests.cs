@@ -159,6 +159,20 @@ public class BattleTests : GameTest
     }
 
     [Fact]
+    public void WithEffectSoundsOffTheHeroStillWalksAndStops()
+    {
+        GC.Option_Eff_Sound = 1;
+        ToMenu();
+        EnterStage(0);
+        StartFight();
+
+        Hold("51_PUP_Right_Button", 1);
+        Wait(0.1f);
+        Assert.Equal(Unit_Script.AniState.Stand, Hero.AniKind);
+        Assert.Equal(-250f + GC.AraleData[15], Hero.transform.localPosition.x, 1);
+    }
+
+    [Fact]
     public void AUnitDeploysOnlyWhenOwnedPaidForAndOffCooldown()
     {
         ToMenu();

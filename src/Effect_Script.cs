@@ -286,8 +286,8 @@ public class Effect_Script : MonoBehaviour {
 					Effect_Destroy();
 					// The 9 warning this spawns uses this same branch, but only kind 7 passes this
 					// test, so the chain stops after one repeat. It happens only in PlayGame, so
-					// no warning appears during other states.
-					if(GameController.Instance.Main_State == GameController.State.PlayGame && Effect_KInd == 7) {
+					// no warning appears during other states, nor once the hero has been removed.
+					if(GameController.Instance.Main_State == GameController.State.PlayGame && Effect_KInd == 7 && MainPlayScript.PlayerUnit[0] != null) {
 						MainPlayScript.Effect_Make(9, new Vector3(MainPlayScript.PlayerUnit[0].transform.position.x, MainPlayScript.PlayerUnit[0].transform.position.y, MainPlayScript.PlayerUnit[0].transform.position.z - 1F), MainPlayScript.PlayerUnit[0].transform);
 					}
 				}

@@ -685,14 +685,15 @@ public partial class Main_Play_Script : MonoBehaviour
                 // refreshed.
                 GameController.Instance.FileSave();
 
+                PUP_Arale_Level_Text.Text = string.Empty + GameController.Instance.SaveData[GameController.Instance.Slot_Index].Char_Level;
                 // A kill can still pay out after the hero has fallen and been removed.
                 if (PlayerUnit[Arale] != null)
+                {
                     PlayerUnit[Arale].Arale_LevelUp_Setting();
-                PUP_Arale_Level_Text.Text = string.Empty + GameController.Instance.SaveData[GameController.Instance.Slot_Index].Char_Level;
-                if (PlayerUnit[Arale] != null)
                     Effect_Make(7, new Vector3(PlayerUnit[Arale].transform.position.x,
                                             PlayerUnit[Arale].transform.position.y,
                                             PlayerUnit[Arale].transform.position.z - 1), PlayerUnit[Arale].transform);
+                }
             }
         }
     }

@@ -45,13 +45,8 @@ namespace UnityEngine
         // The newest active button of that name.
         static UIButton Button(string name)
         {
-            for (int i = Engine.Objects.Count - 1; i >= 0; i--)
-            {
-                GameObject go = Engine.Objects[i];
-                if (go.name == name && go.Alive && !go.markedForDestroy && go.activeInHierarchy && go.GetComponent<UIButton>() != null)
-                    return go.GetComponent<UIButton>();
-            }
-            return null;
+            GameObject go = GameObject.Find(name, typeof(UIButton));
+            return go == null ? null : go.GetComponent<UIButton>();
         }
 
         // Presses the button, then runs one frame.

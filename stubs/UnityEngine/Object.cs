@@ -52,9 +52,10 @@ namespace UnityEngine
         public static Object FindObjectOfType(Type type)
         {
             foreach (GameObject go in Engine.Objects)
-                if (go.Alive && go.activeInHierarchy)
-                    foreach (Component c in go.components)
-                        if (type.IsInstanceOfType(c)) return c;
+            {
+                Component c = go.Alive && go.activeInHierarchy ? go.GetComponentOfType(type) : null;
+                if (c != null) return c;
+            }
             return null;
         }
 
@@ -94,12 +95,7 @@ namespace UnityEngine
             if (value) Engine.AwakeTree(this);
         }
 
-        public T GetComponent<T>() where T : class
-        {
-            foreach (Component c in components)
-                if (c is T) return c as T;
-            return null;
-        }
+        public T GetComponent<T>() where T : class { return GetComponentOfType(typeof(T)) as T; }
 
         // The object itself and its active descendants, depth first.
         public T[] GetComponentsInChildren<T>() where T : class
@@ -142,20 +138,23 @@ namespace UnityEngine
             return c;
         }
 
-        Component GetComponentOfType(Type type)
+        internal Component GetComponentOfType(Type type)
         {
             foreach (Component c in components)
                 if (type.IsInstanceOfType(c)) return c;
             return null;
         }
 
-        // The newest active object of that name that is not going to be destroyed.
-        public static GameObject Find(string name)
+        public static GameObject Find(string name) { return Find(name, typeof(Transform)); }
+
+        // The newest active object of that name, carrying that component, that is not going to
+        // be destroyed.
+        internal static GameObject Find(string name, Type component)
         {
             for (int i = Engine.Objects.Count - 1; i >= 0; i--)
             {
                 GameObject go = Engine.Objects[i];
-                if (go.name == name && go.Alive && !go.markedForDestroy && go.activeInHierarchy) return go;
+                if (go.name == name && go.Alive && !go.markedForDestroy && go.activeInHierarchy && go.GetComponentOfType(component) != null) return go;
             }
             return null;
         }
@@ -210,7 +209,7 @@ namespace UnityEngine
             return null;
         }
 
-        public static void print(object message) { Console.Error.WriteLine(message); }
+        public static void print(object message) { Debug.Log(message); }
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {

@@ -17,13 +17,6 @@ public class BattleTests : GameTest
     static int Enemies { get { return Play.EnemyUnit.Count(u => u != null); } }
     static int Gauge { get { return int.Parse(Text("10_PUP_Robovitan_Now_Gauge_Text")); } }
 
-    // A played slot in the main menu, with the menu's first-visit pages read.
-    void ToMenu()
-    {
-        StartGame(0);
-        CloseTutorials();
-    }
-
     // The world map, the stage's area and the stage, as a player taps them; the stage is opened
     // in the save as the clears before it would have.
     void EnterStage(int stage)

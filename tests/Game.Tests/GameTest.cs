@@ -45,6 +45,13 @@ public abstract class GameTest : IDisposable
         Wait(30);
     }
 
+    // A played slot in the main menu, with the menu's first-visit pages read.
+    protected void ToMenu()
+    {
+        StartGame(0);
+        CloseTutorials();
+    }
+
     // Pages through every tutorial page that is open.
     protected void CloseTutorials()
     {

@@ -13,8 +13,7 @@ public class ItemShopTests : GameTest
     [Fact]
     public void BuyingAChipsetPutsItInTheFirstFreeCellForItsPriceAndSaves()
     {
-        StartGame(0);
-        CloseTutorials();
+        ToMenu();
         SD.Arale_Chipset_Bag[0] = 9;
         SD.Arale_Chipset_Grade_Bag[0] = 1;
         OpenItemShop();
@@ -34,8 +33,7 @@ public class ItemShopTests : GameTest
     [Fact]
     public void TooLittleGoldOrAFullBagWarnsAndTakesNothing()
     {
-        StartGame(0);
-        CloseTutorials();
+        ToMenu();
         SD.Char_Gold = 10;
         OpenItemShop();
 
@@ -62,8 +60,7 @@ public class ItemShopTests : GameTest
     [Fact]
     public void SellingAChipsetPaysATenthOfItsPriceAndEmptiesTheCellButAnEquippedOneHasNoSellButton()
     {
-        StartGame(0);
-        CloseTutorials();
+        ToMenu();
         SD.Arale_Chipset_Bag[0] = 3;
         SD.Arale_Chipset_Grade_Bag[0] = 2;
         SD.Arale_Chipset_Equip_Bag[0] = true;
@@ -93,8 +90,7 @@ public class ItemShopTests : GameTest
     [Fact]
     public void TheRandomBoxTakesFiveStarsAndGivesAPrizeWhileTheBackKeyWaits()
     {
-        StartGame(0);
-        CloseTutorials();
+        ToMenu();
         SD.Char_Star = 7;
         OpenItemShop();
 
@@ -116,8 +112,7 @@ public class ItemShopTests : GameTest
     [Fact]
     public void WithFewerThanFiveStarsTheRandomBoxDoesNothing()
     {
-        StartGame(0);
-        CloseTutorials();
+        ToMenu();
         SD.Char_Star = 4;
         OpenItemShop();
 

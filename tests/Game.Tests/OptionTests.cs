@@ -5,8 +5,7 @@ public class OptionTests : GameTest
 {
     void OpenOptions()
     {
-        StartGame(0);
-        CloseTutorials();
+        ToMenu();
         Tap("5_MMP_Option_Button");
     }
 
@@ -84,8 +83,7 @@ public class OptionTests : GameTest
     [Fact]
     public void AFirstVisitTutorialIsShownOnceAndRemembered()
     {
-        StartGame(0);
-        CloseTutorials();
+        ToMenu();
 
         Tap("6_MMP_Police_Button");
         Assert.True(Shown("Tutorial_4_Panel"));

@@ -5,8 +5,7 @@ public class PoliceTests : GameTest
 {
     void OpenPolice()
     {
-        StartGame(0);
-        CloseTutorials();
+        ToMenu();
         Tap("6_MMP_Police_Button");
         CloseTutorials();
     }

@@ -6,8 +6,7 @@ public class SenbeTests : GameTest
     // A started game on the Senbe screen, its first-visit pages closed.
     void OpenSenbe()
     {
-        StartGame(0);
-        CloseTutorials();
+        ToMenu();
         Tap("7_MMP_Senbe_Button");
         CloseTutorials();
     }
@@ -25,8 +24,7 @@ public class SenbeTests : GameTest
     [Fact]
     public void AChipFromTheBagIsEquippedAndTheSkillIsUnequippedAndBothAreSaved()
     {
-        StartGame(0);
-        CloseTutorials();
+        ToMenu();
         SD.Arale_Chipset_Bag[0] = 3;
         SD.Arale_Chipset_Grade_Bag[0] = 2;
         Tap("7_MMP_Senbe_Button");

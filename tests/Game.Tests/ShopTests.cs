@@ -9,8 +9,7 @@ public class ShopTests : GameTest
     [Fact]
     public void AnEarnedAchievementPaysGoldOrSkillPointsOnceAndTheClaimIsSaved()
     {
-        StartGame(0);
-        CloseTutorials();
+        ToMenu();
         SD.AchieveCheck[0] = 1;
         SD.AchieveCheck[11] = 1;
 
@@ -29,8 +28,7 @@ public class ShopTests : GameTest
     [Fact]
     public void ClosingAchievementsKeepsTheBadgeWhileARewardIsUnclaimedButTheBackKeyOnlyDismisses()
     {
-        StartGame(0);
-        CloseTutorials();
+        ToMenu();
         SD.AchieveCheck[5] = 1;
 
         Tap("15_MMP_Achi_Button", "4_AMP_Close_Button");
@@ -48,8 +46,7 @@ public class ShopTests : GameTest
     [Fact]
     public void TheShopOpensOnItsTabSwitchesTabsAndClosesBackToTheScreenThatOpenedIt()
     {
-        StartGame(0);
-        CloseTutorials();
+        ToMenu();
         Tap("6_MMP_Police_Button");
         CloseTutorials();
 
@@ -76,8 +73,7 @@ public class ShopTests : GameTest
     [Fact]
     public void ZemiBuysGoldOnTheFirstTabAndTheExchangeIsSaved()
     {
-        StartGame(0);
-        CloseTutorials();
+        ToMenu();
         Tap("9_MMP_GoldShop_Button");
         CloseTutorials();
 
@@ -97,8 +93,7 @@ public class ShopTests : GameTest
     [Fact]
     public void TooLittleZemiWarnsTakesNothingAndLeadsToTheZemiTab()
     {
-        StartGame(0);
-        CloseTutorials();
+        ToMenu();
         GC.Player_ZEMI_Point = 20;
         Tap("10_MMP_SkillPointShop_Button");
         CloseTutorials();
@@ -121,8 +116,7 @@ public class ShopTests : GameTest
     [Fact]
     public void BuyingZemiWithMoneyIsAnsweredUnpaidAndGrantsNothing()
     {
-        StartGame(0);
-        CloseTutorials();
+        ToMenu();
         Tap("11_MMP_ZemiShop_Button");
         CloseTutorials();
 
@@ -144,8 +138,7 @@ public class ShopTests : GameTest
     [Fact]
     public void ASpendOf200IsRefusedWithAWarningBeforeTheStoreIsAsked()
     {
-        StartGame(0);
-        CloseTutorials();
+        ToMenu();
         GC.Player_BuyCash_Result = 200;
         Tap("11_MMP_ZemiShop_Button");
         CloseTutorials();

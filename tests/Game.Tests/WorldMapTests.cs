@@ -8,8 +8,7 @@ public class WorldMapTests : GameTest
     // A started game; the save is given what the test needs before the world map opens.
     void StartGameWith(System.Action<Save_Data_Class> progress)
     {
-        StartGame(0);
-        CloseTutorials();
+        ToMenu();
         progress(SD);
         Tap("8_MMP_WorldMap_Button");
         CloseTutorials();

@@ -1120,6 +1120,7 @@ public partial class Main_Menu_Script : MonoBehaviour
                     {
                         Senbe_Upgrade_Panel.Dismiss();
                     }
+                    if(Senbe_Upgrade_Buy_Warning_Panel != null) Senbe_Upgrade_Buy_Warning_Panel.Dismiss();
                     MainMenu_Button_Active(true);
                     
                     SoundEFF_Script.Instance.Play(5);                    
@@ -1892,6 +1893,7 @@ public partial class Main_Menu_Script : MonoBehaviour
                 {
                     MainMenu_State = State.MainMenu;
                     WorldMap_Panel.Dismiss();
+                    if(WorldMap_Endless_Panel != null) WorldMap_Endless_Panel.Dismiss();
                     MainMenu_Panel_Open();
                     
                     SoundEFF_Script.Instance.Play(5);                    
@@ -1993,6 +1995,7 @@ public partial class Main_Menu_Script : MonoBehaviour
                 {
                     MainMenu_State = State.WorldMap;
                     WorldMap_Stage_Panel.Dismiss();
+                    if(WorldMap_Review_Panel != null) WorldMap_Review_Panel.Dismiss();
                     WorldMap_Panel_Open();
                     WorldMap_Setting();
                     

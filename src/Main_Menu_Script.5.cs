@@ -181,6 +181,7 @@ public partial class Main_Menu_Script : MonoBehaviour
                 case Main_Menu_Script.State.WorldMap:
                     MainMenu_State = Main_Menu_Script.State.MainMenu;
                     WorldMap_Panel.Dismiss();
+                    if (WorldMap_Endless_Panel != null) WorldMap_Endless_Panel.Dismiss();
                     MainMenu_Panel_Open();
                     SoundEFF_Script.Instance.Play(5);
                     break;
@@ -189,6 +190,7 @@ public partial class Main_Menu_Script : MonoBehaviour
                 case Main_Menu_Script.State.WorldMap_Stage:
                     MainMenu_State = Main_Menu_Script.State.WorldMap;
                     WorldMap_Stage_Panel.Dismiss();
+                    if (WorldMap_Review_Panel != null) WorldMap_Review_Panel.Dismiss();
                     WorldMap_Panel_Open();
                     WorldMap_Setting();
                     SoundEFF_Script.Instance.Play(5);

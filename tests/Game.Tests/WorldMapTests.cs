@@ -146,20 +146,25 @@ public class WorldMapTests : GameTest
     }
 
     [Fact]
-    public void BackLeavesTheStageMapThenTheWorldMap()
+    public void BackLeavesTheStageMapThenTheWorldMapWithTheirDialogs()
     {
-        StartGameWith(sd => { });
+        StartGameWith(sd => { sd.LastClearStage = 10; sd.WM_ClearStar[0, 0, 9] = 1; });
         Tap("2_WMP_Stage_Button");
         CloseTutorials();
+        Wait(0.1f);
+        Assert.True(Shown("WorldMap_Review_Panel"));
 
         Back();
         Wait(0.1f);
         Assert.False(Shown("WorldMap_Stage_Panel"));
+        Assert.False(Shown("WorldMap_Review_Panel"));
         Assert.True(Shown("WorldMap_Panel"));
 
+        Tap("7_WMP_Stage_Button");
         Back();
         Wait(0.1f);
         Assert.False(Shown("WorldMap_Panel"));
+        Assert.False(Shown("WorldMap_Endless_Panel"));
         Assert.Contains("8_MMP_WorldMap_Button", FrontEnd.Look());
     }
 }

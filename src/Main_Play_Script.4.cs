@@ -691,8 +691,8 @@ public partial class Main_Play_Script : MonoBehaviour
                 {
                     PlayerUnit[Arale].Arale_LevelUp_Setting();
                     Effect_Make(7, new Vector3(PlayerUnit[Arale].transform.position.x,
-                                            PlayerUnit[Arale].transform.position.y,
-                                            PlayerUnit[Arale].transform.position.z - 1), PlayerUnit[Arale].transform);
+                                                PlayerUnit[Arale].transform.position.y,
+                                                PlayerUnit[Arale].transform.position.z - 1), PlayerUnit[Arale].transform);
                 }
             }
         }

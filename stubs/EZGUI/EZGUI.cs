@@ -15,20 +15,17 @@ public delegate void EZValueChangedDelegate(IUIObject obj);
 [RequireComponent(typeof(Renderer))]
 public class SpriteRoot : MonoBehaviour
 {
-    Color color = new Color(1, 1, 1, 1);
     Rect uvs = new Rect(0, 0, 1, 1);
-    internal Texture texture;
-    internal float width, height;
 
-    public void SetColor(Color c) { color = c; }
+    public void SetColor(Color c) { }
 
-    public void SetSize(float w, float h) { width = w; height = h; }
+    public void SetSize(float w, float h) { }
 
     public void SetUVs(Rect uv) { uvs = uv; }
 
     public Rect GetUVs() { return uvs; }
 
-    public void SetTexture(Texture tex) { texture = tex; }
+    public void SetTexture(Texture tex) { }
 }
 
 public class SimpleSprite : SpriteRoot { }

@@ -9,9 +9,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> Objects = new List<GameObject>();
         internal static readonly List<Coroutine> Coroutines = new List<Coroutine>();
         static readonly List<GameObject> Doomed = new List<GameObject>();
-        internal static bool QuitRequested;
-
-        public static bool Quitting { get { return QuitRequested; } }
+        public static bool QuitRequested;
 
         // Destroys every object at once, so that a test can load the scene anew.
         public static void Reset()

@@ -1,6 +1,6 @@
 // Stand-in for the phone's touch screen and back key: a typed-command front end that plays the
-// game headless and prints what the screen shows (../shared/DESIGN.md, "The start and the front
-// end"). Commands: wait S, tap NAME, hold NAME, release NAME, back, look, quit.
+// game headless and prints what the screen shows. Commands: wait S, tap NAME, hold NAME,
+// release NAME, back, look, quit.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -18,7 +18,7 @@ namespace UnityEngine
         public static void Run(TextReader input)
         {
             string line;
-            while (!Engine.Quitting && (line = input.ReadLine()) != null)
+            while (!Engine.QuitRequested && (line = input.ReadLine()) != null)
             {
                 string[] words = line.Trim().Split(new[] { ' ' }, 2);
                 string arg = words.Length > 1 ? words[1].Trim() : "";

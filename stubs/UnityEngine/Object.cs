@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): objects, game objects, components and behaviours.
 // Unity itself can't be had here; this keeps the members the scripts call and the behaviour they
-// rely on (../shared/DESIGN.md, "The engine stand-in"), and nothing is drawn.
+// rely on, and nothing is drawn.
 using System;
 using System.Collections;
 using System.Collections.Generic;

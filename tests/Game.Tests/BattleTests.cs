@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Battles started from the world map and played with the battle buttons (jobs.md Screen 8).
+/// Battles started from the world map and played with the battle buttons.
 /// The fights are the scripts' own: the tests only press buttons, run frames and read results.
 /// </summary>
 public class BattleTests : GameTest

@@ -9,7 +9,6 @@ public class ItemShopTests : GameTest
         CloseTutorials();
     }
 
-    // Job 16.
     [Fact]
     public void BuyingAChipsetPutsItInTheFirstFreeCellForItsPriceAndSaves()
     {
@@ -56,7 +55,6 @@ public class ItemShopTests : GameTest
         Assert.False(Shown("ItemShop_Full_Warning_Panel"));
     }
 
-    // Job 17.
     [Fact]
     public void SellingAChipsetPaysATenthOfItsPriceAndEmptiesTheCellButAnEquippedOneHasNoSellButton()
     {
@@ -86,7 +84,6 @@ public class ItemShopTests : GameTest
         Assert.Equal(0, GC.SaveData[0].Arale_Chipset_Bag[1]);
     }
 
-    // Job 18.
     [Fact]
     public void TheRandomBoxTakesFiveStarsAndGivesAPrizeWhileTheBackKeyWaits()
     {

@@ -10,7 +10,6 @@ public class PoliceTests : GameTest
         CloseTutorials();
     }
 
-    // Job 14.
     [Fact]
     public void BuyingAUnitTakesItsPriceOwnsItAndOpensTheUnitThatWaitedForIt()
     {
@@ -56,7 +55,6 @@ public class PoliceTests : GameTest
         Assert.False(Shown("Police_Main_Panel"));
     }
 
-    // Job 15.
     [Fact]
     public void UpgradingAnOwnedUnitRaisesItsLevelForTheLevelsPriceAndSaves()
     {

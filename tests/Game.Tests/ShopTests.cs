@@ -5,7 +5,6 @@ public class ShopTests : GameTest
 {
     static PackedSprite Sprite(string name) { return GameObject.Find(name).GetComponent<PackedSprite>(); }
 
-    // Job 10.
     [Fact]
     public void AnEarnedAchievementPaysGoldOrSkillPointsOnceAndTheClaimIsSaved()
     {
@@ -42,7 +41,6 @@ public class ShopTests : GameTest
         Assert.False(Sprite("16_MMP_Achi_New_Img").renderer.enabled);
     }
 
-    // Job 11.
     [Fact]
     public void TheShopOpensOnItsTabSwitchesTabsAndClosesBackToTheScreenThatOpenedIt()
     {
@@ -69,7 +67,6 @@ public class ShopTests : GameTest
         Assert.Contains("6_MMP_Police_Button", FrontEnd.Look());
     }
 
-    // Job 12.
     [Fact]
     public void ZemiBuysGoldOnTheFirstTabAndTheExchangeIsSaved()
     {
@@ -112,7 +109,6 @@ public class ShopTests : GameTest
         Assert.Equal(2, Sprite("4_SMP_ItemBG_Img").CurAnimIndex);
     }
 
-    // Job 13.
     [Fact]
     public void BuyingZemiWithMoneyIsAnsweredUnpaidAndGrantsNothing()
     {

@@ -129,12 +129,12 @@ public class TitleTests : GameTest
         Back();
         Back();
         Assert.False(Shown("GameExit_Panel"));
-        Assert.False(Engine.Quitting);
+        Assert.False(Engine.QuitRequested);
 
         Back();
         Tap("2_GEP_OK_Button");
 
-        Assert.True(Engine.Quitting);
+        Assert.True(Engine.QuitRequested);
         Assert.Contains("quit", Screen.ToString());
     }
 

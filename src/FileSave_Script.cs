@@ -61,12 +61,12 @@ public class FileSave_Script : MonoBehaviour
             // This is the fallback when the system language matches none of the four names below.
             GameController.Instance.Option_Language = 1;//( 0 : 한글 | 1 : 영어 2 : 중국어 | 4 : 타이 )
 
-            // These compare enum names from Application.systemLanguage. Any language not listed
-            // keeps value 1.
+            // These compare enum names from Application.systemLanguage; every Chinese variant
+            // counts as Chinese. Any language not listed keeps value 1.
             string a = Application.systemLanguage.ToString();
             if (a.Equals("Korean")) { GameController.Instance.Option_Language = 0; }
             else if (a.Equals("English")) { GameController.Instance.Option_Language = 1; }
-            else if (a.Equals("Chinese")) { GameController.Instance.Option_Language = 2; }
+            else if (a.StartsWith("Chinese")) { GameController.Instance.Option_Language = 2; }
             else if (a.Equals("Thai")) { GameController.Instance.Option_Language = 4; }
 
             //< 세이브 데이터 초기화 >

@@ -8,6 +8,7 @@ public partial class Main_Play_Script : MonoBehaviour {
 	/// </summary>
 	void Enemy_Unit_Make(int Kind){				// 敵生成
 		bool Skip_Check = false;
+		bool Boss_Check = false;
 		
 		// Once any boss has been made, every later request for any kind in BossCharIndex is
 		// dropped, not just a repeat of the same kind, and Enemy_MakeTime is reset to 0 each time
@@ -20,18 +21,18 @@ public partial class Main_Play_Script : MonoBehaviour {
 				}
 			}
 		}else{
-			// The first boss kind requested sets the flag and still spawns on this call. Only
-			// later boss requests are skipped.
+			// The first boss kind requested spawns on this call and sets the flag once it has a
+			// slot. Only later boss requests are skipped.
 			for(int i = 0; i < BossCharIndex.Length; i++) {
 				if (BossCharIndex[i] == Kind){
-					BossCharMakeCheck = true;
+					Boss_Check = true;
 				}	
 			}
 		}
 		if(Skip_Check) return;
 
 		// The new enemy takes the first null slot. If there is no free slot, nothing is spawned,
-		// and a boss that reaches that return has already set BossCharMakeCheck.
+		// and a boss that reaches that return leaves BossCharMakeCheck unset.
 		int EnemyCount = -1;
 		for(int i = 0; i < EnemyUnit.Length; i++) {
 			if(EnemyUnit[i] == null){
@@ -40,6 +41,7 @@ public partial class Main_Play_Script : MonoBehaviour {
 			}
 		}
 		if(EnemyCount == -1) return;
+		if(Boss_Check) BossCharMakeCheck = true;
 		
 		switch (Kind){
 		// Each case loads a prefab whose file name starts with the same number as the kind. The

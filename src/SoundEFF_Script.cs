@@ -69,9 +69,8 @@ public class SoundEFF_Script : MonoBehaviour
 			// With effects off, -1 is returned, and IsPlaying(-1) answers false for it.
 			return -1;
 		}
-		// If all 50 channels are busy or the clip is missing, nothing plays yet 0 is still
-		// returned, so the caller cannot tell this apart from a real start on channel 0.
-		int Index = 0;
+		// If all 50 channels are busy or the clip is missing, nothing plays and -1 is returned.
+		int Index = -1;
 		if(SoundClip[SoundNumber] != null)
 		{
 			// Takes the first idle channel from the start; a paused channel also counts as idle
@@ -100,7 +99,7 @@ public class SoundEFF_Script : MonoBehaviour
 		if(GameController.Instance.Option_BG_Sound == 1){
 			return -1;
 		}
-		int Index = 0;
+		int Index = -1;
 		if(SoundClip[SoundNumber] != null)
 		{
 			for(int i=0;i<SoundSource.Length;i++){

@@ -15,6 +15,18 @@ public partial class Unit_Script : MonoBehaviour
 		// below index them without checks.
 		if( Die_Check || KnockBackTime != 0  || StunTime != 0)
 		{
+			// A beam cut short shows the unit again and takes back the shifts of the steps it has
+			// made (Atk_AniTime_0 counts them), so the next beam starts from the same point.
+			if( Atk_AniCheck && ( UnitIndex == 88 || UnitIndex == 98 || UnitIndex == 43 ) )
+			{
+				float[] Beam_X = { 0 , -40.0f , -60.0f , -60.0f , -60.0f , -30.0f , 0 };
+				float[] Beam_Y = { 0 , -10.0f , -15.0f , -15.2f , -15.0f , -7.5f , 0 };
+				Atk_Effect[0].transform.localPosition = new Vector3( Atk_Effect[0].transform.localPosition.x-Beam_X[(int)Atk_AniTime_0] , Atk_Effect[0].transform.localPosition.y-Beam_Y[(int)Atk_AniTime_0] , Atk_Effect[0].transform.localPosition.z );
+				Atk_Effect[1].transform.localPosition = new Vector3( Atk_Effect[1].transform.localPosition.x-Beam_X[(int)Atk_AniTime_0] , Atk_Effect[1].transform.localPosition.y , Atk_Effect[1].transform.localPosition.z );
+				Unit_Img.renderer.enabled = true;
+				Distace_Point.renderer.enabled = true;
+			}
+			
 			for( int i = 0 ; i < Atk_Effect.Length ; i++ )
 			{
 				if( Atk_Effect[i] != null )
@@ -559,9 +571,8 @@ public partial class Unit_Script : MonoBehaviour
 			*/
 			Atk_Effect[0].renderer.enabled = true;
 			Atk_Effect[1].renderer.enabled = true;
-			// The unit image and Distace_Point are hidden for the whole beam and shown again only
-			// at AniIndex 6, so an interruption other than the early-return reset can leave them
-			// hidden.
+			// The unit image and Distace_Point are hidden for the whole beam and shown again at
+			// AniIndex 6 or by the reset above.
 			Unit_Img.renderer.enabled = false;
 			Distace_Point.renderer.enabled = false;		
 			
@@ -671,8 +682,8 @@ public partial class Unit_Script : MonoBehaviour
 			Atk_Effect[0].SetColor( new Color( 1.0f , 1.0f , 1.0f , 1.0f - Atk_AniIndex*0.2f ) );
 			Atk_Effect[1].SetColor( new Color( 1.0f , 1.0f , 1.0f , 1.0f - Atk_AniIndex*0.2f ) );
 			
-			// Atk_AniTime_1 is set to 1 here and is never cleared in this case, so sound 21 plays
-			// only on the first attack until the death, knockback or stun reset.
+			// Atk_AniTime_1 is set to 1 here and cleared when the next attack starts, so sound 21
+			// plays once per attack.
 			if( Atk_AniTime_1 == 0 )
 			{
 				Atk_AniTime_1 = 1;

@@ -601,6 +601,21 @@ public class BattleTests : GameTest
     }
 
     [Fact]
+    public void ABossKindDrawnWhileEverySlotIsTakenComesOnALaterDraw()
+    {
+        GC.StageData[0, 9] = 31;    // stage 0 sends kind 43, one of the one-at-a-time kinds
+        GC.StageData[0, 10] = 100;
+        GC.StageData[0, 4] = GC.StageData[0, 5] = 100;  // a draw a second
+        ToMenu();
+        EnterStage(0);
+        for (int i = 1; i < Play.EnemyUnit.Length; i++) Play.EnemyUnit[i] = Base;
+        StartFight();
+        Wait(2);
+        for (int i = 1; i < Play.EnemyUnit.Length; i++) Play.EnemyUnit[i] = null;
+        Assert.True(Until(() => Enemies == 2, 5));
+    }
+
+    [Fact]
     public void TheBackKeyPausesAndResumesOnlyDuringPlay()
     {
         ToMenu();
@@ -697,6 +712,28 @@ public class BattleTests : GameTest
         Assert.True(Until(() => wall.MaxHP - wall.NowHP >= 4 && drampire.AniKind != Unit_Script.AniState.Attack, 120));
         Assert.Equal(rest.x, start.localPosition.x, 3);
         Assert.Equal(rest.y, start.localPosition.y, 3);
+    }
+
+    [Fact]
+    public void ABeamCutShortByAStunShowsTheUnitAgainAndPutsItsStartBack()
+    {
+        Own(30, 2);
+        GC.StageData[0, 9] = 31;
+        GC.StageData[0, 10] = 100;
+        ToMenu();
+        EnterStage(0);
+        StartFight();
+        Assert.True(Until(() => Enemies == 2, 30));
+        Unit_Script drampire = Play.EnemyUnit[1];
+        Transform start = Child(drampire, "Effect_1_Img");
+        Vector3 rest = start.localPosition;
+        Deploy(2);
+
+        Assert.True(Until(() => start.localPosition.x != rest.x, 120));
+        drampire.Stun_Setting(1);
+        Engine.Frame();
+        Assert.True(drampire.Distace_Point.renderer.enabled);
+        Assert.Equal(rest.x, start.localPosition.x, 3);
     }
 
     [Fact]

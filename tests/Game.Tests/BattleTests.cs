@@ -693,8 +693,8 @@ public class BattleTests : GameTest
         }, 60, follow));
     }
 
-    [Fact]
-    public void TheBeamOfKind43StartsFromTheSamePointOnEveryAttack()
+    // Stage 0 against the wall, sending kind 43 only; the first one is returned as it comes on.
+    Unit_Script FirstKind43()
     {
         Own(30, 2);                 // the wall, which never strikes back
         GC.StageData[0, 9] = 31;    // stage 0 sends kind 43 (offset 31) only
@@ -703,7 +703,13 @@ public class BattleTests : GameTest
         EnterStage(0);
         StartFight();
         Assert.True(Until(() => Enemies == 2, 30));
-        Unit_Script drampire = Play.EnemyUnit[1];
+        return Play.EnemyUnit[1];
+    }
+
+    [Fact]
+    public void TheBeamOfKind43StartsFromTheSamePointOnEveryAttack()
+    {
+        Unit_Script drampire = FirstKind43();
         Transform start = Child(drampire, "Effect_1_Img");
         Vector3 rest = start.localPosition;
         Deploy(2);
@@ -717,14 +723,7 @@ public class BattleTests : GameTest
     [Fact]
     public void ABeamCutShortByAStunShowsTheUnitAgainAndPutsItsStartBack()
     {
-        Own(30, 2);
-        GC.StageData[0, 9] = 31;
-        GC.StageData[0, 10] = 100;
-        ToMenu();
-        EnterStage(0);
-        StartFight();
-        Assert.True(Until(() => Enemies == 2, 30));
-        Unit_Script drampire = Play.EnemyUnit[1];
+        Unit_Script drampire = FirstKind43();
         Transform start = Child(drampire, "Effect_1_Img");
         Vector3 rest = start.localPosition;
         Deploy(2);

@@ -3,7 +3,7 @@ using System.Globalization;
 
 /// <summary>
 /// Singleton that holds the game's global state: the screen state, the options, the save slots
-/// and the data tables (filled in GameController.2.cs). It carries the one FileSave_Script, which
+/// and the data tables (filled in GameController.Tables.cs). It carries the one FileSave_Script, which
 /// every save and reset goes through.
 /// </summary>
 public partial class GameController : MonoBehaviour

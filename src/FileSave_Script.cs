@@ -414,7 +414,7 @@ public class FileSave_Script : MonoBehaviour
         }
 
         //< 파일저장 시작 >
-        filestream = (FileStream)file.OpenWrite();
+        filestream = file.OpenWrite();
         // Only the idx bytes actually used are written. OpenWrite does not truncate, so bytes
         // beyond idx from a longer earlier file stay in place.
         filestream.Write(bytes, 0, idx);
@@ -434,7 +434,7 @@ public class FileSave_Script : MonoBehaviour
         int idx = 0;
 
         //< 파일 읽음 >
-        filestream = (FileStream)file.OpenRead();
+        filestream = file.OpenRead();
         // Up to 6144 bytes are read. If the file is shorter, the rest of the buffer stays zero, so
         // any later fields load as 0 or false.
         filestream.Read(bytes, 0, SaveFileLength);
@@ -674,7 +674,7 @@ public class FileSave_Script : MonoBehaviour
     {
         // The loader's step sizes are hard-coded, so each must equal the width its matching writer
         // produced.
-        InPutData = (byte)OutPutData[OutPutStartIndex];
+        InPutData = OutPutData[OutPutStartIndex];
         OutPutStartIndex += 1;
     }
     //< 숏 값 로드하기 >

@@ -126,7 +126,7 @@ public partial class Main_Play_Script : MonoBehaviour
             {
                 // 지점 체크, 총 HP량 비례
                 if (WarningPointCheck[i] == true &&
-                    RandomMode_HPSum < GameController.Instance.StageData[NowStage, 3] * (0.6f - (float)i * 0.3f))
+                    RandomMode_HPSum < GameController.Instance.StageData[NowStage, 3] * (0.6f - i * 0.3f))
                 {
                     WarningPointCheck[i] = false;
                     PUP_Warning_Img.renderer.enabled = true;
@@ -230,7 +230,7 @@ public partial class Main_Play_Script : MonoBehaviour
             {
                 // 지점 체크, 총 HP량 비례
                 if (WarningPointCheck[i] == true &&
-                    Endless_Wave_HPSum < NeedHP * (0.6f - (float)i * 0.3f))
+                    Endless_Wave_HPSum < NeedHP * (0.6f - i * 0.3f))
                 {
                     WarningPointCheck[i] = false;
                     PUP_Warning_Img.renderer.enabled = true;

@@ -174,9 +174,9 @@ public partial class Main_Play_Script : MonoBehaviour
 		}else{
 			if(GameController.Instance.SaveData[GameController.Instance.Slot_Index].WM_Mode_Check == 0)
 			{
-				StageClearGetGold += (int)((float)GameController.Instance.StageData[NowStage,21] * 0.1f);
+				StageClearGetGold += (int)(GameController.Instance.StageData[NowStage,21] * 0.1f);
 			}else{
-				StageClearGetGold += (int)((float)GameController.Instance.StageData[NowStage,21] * 0.5f);
+				StageClearGetGold += (int)(GameController.Instance.StageData[NowStage,21] * 0.5f);
 			}
 		}
 		// StageClearGetGold is added to, not reset. Any gold already counted during play is

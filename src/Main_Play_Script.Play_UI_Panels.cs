@@ -16,11 +16,11 @@ public partial class Main_Play_Script : MonoBehaviour
 
             // The references are found by object name across the whole scene, so only one copy of
             // each named object may exist when this runs.
-            PlayMapImg_Panel = GameObject.Find("PlayMapImg_Panel").GetComponent<UIPanel>() as UIPanel;
+            PlayMapImg_Panel = GameObject.Find("PlayMapImg_Panel").GetComponent<UIPanel>();
             PlayMapImg_Panel.transform.parent = GameObject.Find("2_Play_Object").transform;
             PlayMapImg_Panel.transform.localPosition = new Vector3(0, 0, 0);
 
-            PMI_BG_Img = GameObject.Find("0_PMI_BG_Img").GetComponent<SimpleSprite>() as SimpleSprite;
+            PMI_BG_Img = GameObject.Find("0_PMI_BG_Img").GetComponent<SimpleSprite>();
             PMI_BG_Img.transform.localPosition = new Vector3(0, 0, 0);
 
             // Stages where NowStage % 20 is 4 (4, 24, 44, and so on) shift the map picture 150
@@ -80,9 +80,9 @@ public partial class Main_Play_Script : MonoBehaviour
             GameController.Instance.SimpleSpriteSetting(PMI_BG_Img, _map_Tex, 620, 200);
 
 
-            PlayMapBG_Button = GameObject.Find("0_PMI_BG_Button").GetComponent<UIButton>() as UIButton;
+            PlayMapBG_Button = GameObject.Find("0_PMI_BG_Button").GetComponent<UIButton>();
 
-            PMI_CopyGun_Img = GameObject.Find("1_PMI_CopyGun_Img").GetComponent<PackedSprite>() as PackedSprite;
+            PMI_CopyGun_Img = GameObject.Find("1_PMI_CopyGun_Img").GetComponent<PackedSprite>();
 
 
             for (int i = 0; i < PMI_Barricade_Img.Length; i++)
@@ -90,12 +90,12 @@ public partial class Main_Play_Script : MonoBehaviour
                 // The barricade objects are named from 2 upward in order. With three slots that is
                 // 2, 3 and 4, which runs right up to 5_PMI_EndLine_Img, so a longer array would
                 // run into names that aren't barricades.
-                PMI_Barricade_Img[i] = GameObject.Find(2 + i + "_PMI_Barricade_Img").GetComponent<PackedSprite>() as PackedSprite;
+                PMI_Barricade_Img[i] = GameObject.Find(2 + i + "_PMI_Barricade_Img").GetComponent<PackedSprite>();
             }
 
-            PMI_EndLine_Img = GameObject.Find("5_PMI_EndLine_Img").GetComponent<PackedSprite>() as PackedSprite;
+            PMI_EndLine_Img = GameObject.Find("5_PMI_EndLine_Img").GetComponent<PackedSprite>();
 
-            PMI_LeftBlock_Img = GameObject.Find("10_PMI_LeftBlock_Img").GetComponent<PackedSprite>() as PackedSprite;
+            PMI_LeftBlock_Img = GameObject.Find("10_PMI_LeftBlock_Img").GetComponent<PackedSprite>();
         }
 
         PlayMapImg_Panel.BringIn();
@@ -173,56 +173,56 @@ public partial class Main_Play_Script : MonoBehaviour
             _P_Arale_UI = Instantiate(Resources.Load("0_Prefab/2_MainPlay_Prefab/Play_Arale_UI_Panel") as GameObject) as GameObject;
             _P_Arale_UI.name = "Play_Arale_UI_Panel";
 
-            Play_Arale_UI_Panel = GameObject.Find("Play_Arale_UI_Panel").GetComponent<UIPanel>() as UIPanel;
+            Play_Arale_UI_Panel = GameObject.Find("Play_Arale_UI_Panel").GetComponent<UIPanel>();
             Play_Arale_UI_Panel.transform.parent = GameObject.Find("1_UI_Object").transform; // 부모를 설정한다
 
-            PUP_Arale_HP_Img = GameObject.Find("4_PUP_Arale_HP_Img").GetComponent<PackedSprite>() as PackedSprite;
+            PUP_Arale_HP_Img = GameObject.Find("4_PUP_Arale_HP_Img").GetComponent<PackedSprite>();
 
             for (int i = 0; i < PUP_Arale_Burning_Img.Length; i++)
             {
                 // The burning images are named starting at 5 in order. Slots 5 through 7 stay
                 // clear of 8_PUP_Arale_Bur_Star_Img only while the array holds three items.
-                PUP_Arale_Burning_Img[i] = GameObject.Find((5 + i) + "_PUP_Arale_Burning_Img").GetComponent<PackedSprite>() as PackedSprite;
+                PUP_Arale_Burning_Img[i] = GameObject.Find((5 + i) + "_PUP_Arale_Burning_Img").GetComponent<PackedSprite>();
             }
 
-            PUP_Arale_Bur_Star_Img = GameObject.Find("8_PUP_Arale_Bur_Star_Img").GetComponent<PackedSprite>() as PackedSprite;
-            PUP_Arale_Bur_Star_Eff_Img = GameObject.Find("9_PUP_Arale_Bur_Star_Eff_Img").GetComponent<PackedSprite>() as PackedSprite;
-            PUP_Arale_Bur_Star_Num_Img = GameObject.Find("10_PUP_Arale_Bur_Star_Num_Img").GetComponent<PackedSprite>() as PackedSprite;
+            PUP_Arale_Bur_Star_Img = GameObject.Find("8_PUP_Arale_Bur_Star_Img").GetComponent<PackedSprite>();
+            PUP_Arale_Bur_Star_Eff_Img = GameObject.Find("9_PUP_Arale_Bur_Star_Eff_Img").GetComponent<PackedSprite>();
+            PUP_Arale_Bur_Star_Num_Img = GameObject.Find("10_PUP_Arale_Bur_Star_Num_Img").GetComponent<PackedSprite>();
 
-            PUP_Arale_Level_Text = GameObject.Find("11_PUP_Arale_Level_Text").GetComponent<SpriteText>() as SpriteText;
+            PUP_Arale_Level_Text = GameObject.Find("11_PUP_Arale_Level_Text").GetComponent<SpriteText>();
 
-            PUP_Arale_Stop_Button = GameObject.Find("12_PUP_Arale_Stop_Button").GetComponent<UIButton>() as UIButton;
+            PUP_Arale_Stop_Button = GameObject.Find("12_PUP_Arale_Stop_Button").GetComponent<UIButton>();
             PUP_Arale_Stop_Button.SetValueChangedDelegate(MainPlay_Button_Delegate);
-            PUP_Arale_Stop_Img = GameObject.Find("13_PUP_Arale_Stop_Img").GetComponent<PackedSprite>() as PackedSprite;
-            PUP_Arale_Burning_Button = GameObject.Find("13_PUP_Arale_Burning_Button").GetComponent<UIButton>() as UIButton;
+            PUP_Arale_Stop_Img = GameObject.Find("13_PUP_Arale_Stop_Img").GetComponent<PackedSprite>();
+            PUP_Arale_Burning_Button = GameObject.Find("13_PUP_Arale_Burning_Button").GetComponent<UIButton>();
             PUP_Arale_Burning_Button.SetValueChangedDelegate(MainPlay_Button_Delegate);
             
 
-            PUP_MiniMap_Gauge_Img = GameObject.Find("1_PUP_MiniMap_Gauge_Img").GetComponent<PackedSprite>() as PackedSprite;
-            PUP_MiniMap_AralePos_Img = GameObject.Find("2_PUP_MiniMap_AralePos_Img").GetComponent<PackedSprite>() as PackedSprite;
-            PUP_MiniMap_EnemyWave_Img[0] = GameObject.Find("3_PUP_MiniMap_EnemyWave_Img").GetComponent<PackedSprite>() as PackedSprite;
-            PUP_MiniMap_EnemyWave_Img[1] = GameObject.Find("4_PUP_MiniMap_EnemyWave_Img").GetComponent<PackedSprite>() as PackedSprite;
+            PUP_MiniMap_Gauge_Img = GameObject.Find("1_PUP_MiniMap_Gauge_Img").GetComponent<PackedSprite>();
+            PUP_MiniMap_AralePos_Img = GameObject.Find("2_PUP_MiniMap_AralePos_Img").GetComponent<PackedSprite>();
+            PUP_MiniMap_EnemyWave_Img[0] = GameObject.Find("3_PUP_MiniMap_EnemyWave_Img").GetComponent<PackedSprite>();
+            PUP_MiniMap_EnemyWave_Img[1] = GameObject.Find("4_PUP_MiniMap_EnemyWave_Img").GetComponent<PackedSprite>();
             // The third enemy-wave marker is named 7, not 5, because 5 and 6 are used by the end
             // icons.
-            PUP_MiniMap_EnemyWave_Img[2] = GameObject.Find("7_PUP_MiniMap_EnemyWave_Img").GetComponent<PackedSprite>() as PackedSprite;
-            PUP_MiniMap_EndIcon_Img[0] = GameObject.Find("5_PUP_MiniMap_EndIcon_Img").GetComponent<PackedSprite>() as PackedSprite;
-            PUP_MiniMap_EndIcon_Img[1] = GameObject.Find("6_PUP_MiniMap_EndIcon_Img").GetComponent<PackedSprite>() as PackedSprite;
+            PUP_MiniMap_EnemyWave_Img[2] = GameObject.Find("7_PUP_MiniMap_EnemyWave_Img").GetComponent<PackedSprite>();
+            PUP_MiniMap_EndIcon_Img[0] = GameObject.Find("5_PUP_MiniMap_EndIcon_Img").GetComponent<PackedSprite>();
+            PUP_MiniMap_EndIcon_Img[1] = GameObject.Find("6_PUP_MiniMap_EndIcon_Img").GetComponent<PackedSprite>();
 
-            PUP_ScreenLeft_Button = GameObject.Find("2_PUP_ScreenLeft_Button").GetComponent<UIButton>() as UIButton;
-            PUP_ScreenRight_Button = GameObject.Find("3_PUP_ScreenRight_Button").GetComponent<UIButton>() as UIButton;
+            PUP_ScreenLeft_Button = GameObject.Find("2_PUP_ScreenLeft_Button").GetComponent<UIButton>();
+            PUP_ScreenRight_Button = GameObject.Find("3_PUP_ScreenRight_Button").GetComponent<UIButton>();
 
-            PUP_Pause_Button = GameObject.Find("60_PUP_Pause_Button").GetComponent<UIButton>() as UIButton;
+            PUP_Pause_Button = GameObject.Find("60_PUP_Pause_Button").GetComponent<UIButton>();
 
             PUP_ScreenLeft_Button.SetValueChangedDelegate(MainPlay_Button_Delegate);
             PUP_ScreenRight_Button.SetValueChangedDelegate(MainPlay_Button_Delegate);
             PUP_Pause_Button.SetValueChangedDelegate(MainPlay_Button_Delegate);
 
-            PUP_Ready_Img = GameObject.Find("90_PUP_Ready_Img").GetComponent<PackedSprite>() as PackedSprite;
-            PUP_Go_Img = GameObject.Find("91_PUP_Go_Img").GetComponent<PackedSprite>() as PackedSprite;
+            PUP_Ready_Img = GameObject.Find("90_PUP_Ready_Img").GetComponent<PackedSprite>();
+            PUP_Go_Img = GameObject.Find("91_PUP_Go_Img").GetComponent<PackedSprite>();
 
-            PUP_Smoke_Img = GameObject.Find("92_PUP_Smoke_Img").GetComponent<PackedSprite>() as PackedSprite;
-            PUP_Spark_Img = GameObject.Find("93_PUP_Spark_Img").GetComponent<PackedSprite>() as PackedSprite;
-            PUP_Warning_Img = GameObject.Find("4_PUP_Warning_Img").GetComponent<PackedSprite>() as PackedSprite;
+            PUP_Smoke_Img = GameObject.Find("92_PUP_Smoke_Img").GetComponent<PackedSprite>();
+            PUP_Spark_Img = GameObject.Find("93_PUP_Spark_Img").GetComponent<PackedSprite>();
+            PUP_Warning_Img = GameObject.Find("4_PUP_Warning_Img").GetComponent<PackedSprite>();
 
             // Keeps the gauge's full UV rectangle from its first setup, so the drawing can later
             // be cropped in proportion to the value.
@@ -340,20 +340,20 @@ public partial class Main_Play_Script : MonoBehaviour
             _P_Control_UI = Instantiate(Resources.Load("0_Prefab/2_MainPlay_Prefab/Play_Control_UI_Panel") as GameObject) as GameObject;
             _P_Control_UI.name = "Play_Control_UI_Panel";
 
-            Play_Control_UI_Panel = GameObject.Find("Play_Control_UI_Panel").GetComponent<UIPanel>() as UIPanel;
+            Play_Control_UI_Panel = GameObject.Find("Play_Control_UI_Panel").GetComponent<UIPanel>();
             Play_Control_UI_Panel.transform.parent = GameObject.Find("1_UI_Object").transform; // 부모를 설정한다
 
-            PUP_CopyGun_Battery_Img = GameObject.Find("5_PUP_CopyGun_Battery_Img").GetComponent<PackedSprite>() as PackedSprite;
-            PUP_CopyGun_Now_Battery_Text = GameObject.Find("6_PUP_CopyGun_Now_Battery_Text").GetComponent<SpriteText>() as SpriteText;
-            PUP_CopyGun_Max_Battery_Text = GameObject.Find("7_PUP_CopyGun_Max_Battery_Text").GetComponent<SpriteText>() as SpriteText;
+            PUP_CopyGun_Battery_Img = GameObject.Find("5_PUP_CopyGun_Battery_Img").GetComponent<PackedSprite>();
+            PUP_CopyGun_Now_Battery_Text = GameObject.Find("6_PUP_CopyGun_Now_Battery_Text").GetComponent<SpriteText>();
+            PUP_CopyGun_Max_Battery_Text = GameObject.Find("7_PUP_CopyGun_Max_Battery_Text").GetComponent<SpriteText>();
 
-            PUP_Robovitan_Gauge_Img = GameObject.Find("9_PUP_Robovitan_Gauge_Img").GetComponent<PackedSprite>() as PackedSprite;
-            PUP_Robovitan_Now_Gauge_Text = GameObject.Find("10_PUP_Robovitan_Now_Gauge_Text").GetComponent<SpriteText>() as SpriteText;
-            PUP_Robovitan_Max_Robovitan_Text = GameObject.Find("11_PUP_Robovitan_Max_Robovitan_Text").GetComponent<SpriteText>() as SpriteText;
+            PUP_Robovitan_Gauge_Img = GameObject.Find("9_PUP_Robovitan_Gauge_Img").GetComponent<PackedSprite>();
+            PUP_Robovitan_Now_Gauge_Text = GameObject.Find("10_PUP_Robovitan_Now_Gauge_Text").GetComponent<SpriteText>();
+            PUP_Robovitan_Max_Robovitan_Text = GameObject.Find("11_PUP_Robovitan_Max_Robovitan_Text").GetComponent<SpriteText>();
 
             for (int i = 0; i < PUP_Unit_Button.Length; i++)
             {
-                PUP_Unit_Button[i] = GameObject.Find((i + 20) + "_PUP_Unit_Button").GetComponent<UIButton>() as UIButton;
+                PUP_Unit_Button[i] = GameObject.Find((i + 20) + "_PUP_Unit_Button").GetComponent<UIButton>();
                 PUP_Unit_Button[i].SetValueChangedDelegate(MainPlay_Button_Delegate);
                 // GetComponentsInChildren includes the button's own transform. If no child has the
                 // expected name, that slot keeps its old value.
@@ -361,14 +361,14 @@ public partial class Main_Play_Script : MonoBehaviour
                 foreach (Transform t in tt)
                 {
                     if (t.name.Equals("UnitIcon_Img"))
-                        PUP_UnitIcon_Img[i] = t.GetComponent<PackedSprite>() as PackedSprite;
+                        PUP_UnitIcon_Img[i] = t.GetComponent<PackedSprite>();
                     else if (t.name.Equals("Use_Battery_Text"))
-                        PUP_Use_Battery_Text[i] = t.GetComponent<SpriteText>() as SpriteText;
+                        PUP_Use_Battery_Text[i] = t.GetComponent<SpriteText>();
                     else if (t.name.Equals("UnitLock_Img"))
-                        PUP_UnitLock_Img[i] = t.GetComponent<PackedSprite>() as PackedSprite;
+                        PUP_UnitLock_Img[i] = t.GetComponent<PackedSprite>();
                     else if (t.name.Equals("UnitCoolTime_Img"))
                     {
-                        PUP_UnitCoolTime_Img[i] = t.GetComponent<PackedSprite>() as PackedSprite;
+                        PUP_UnitCoolTime_Img[i] = t.GetComponent<PackedSprite>();
                         // Keeps each cooldown image's full UV rectangle so the cooldown drawing
                         // can be cropped later.
                         Unit_CoolTime_Rect[i] = PUP_UnitCoolTime_Img[i].GetUVs();
@@ -378,25 +378,25 @@ public partial class Main_Play_Script : MonoBehaviour
 
             for (int i = 0; i < PUP_Skill_Button.Length; i++)
             {
-                PUP_Skill_Button[i] = GameObject.Find((i + 40) + "_PUP_Skill_Button").GetComponent<UIButton>() as UIButton;
+                PUP_Skill_Button[i] = GameObject.Find((i + 40) + "_PUP_Skill_Button").GetComponent<UIButton>();
                 PUP_Skill_Button[i].SetValueChangedDelegate(MainPlay_Button_Delegate);
                 Transform[] tt = PUP_Skill_Button[i].gameObject.GetComponentsInChildren<Transform>();
                 foreach (Transform t in tt)
                 {
                     if (t.name.Equals("Skill_Img"))
-                        PUP_Skill_Img[i] = t.GetComponent<PackedSprite>() as PackedSprite;
+                        PUP_Skill_Img[i] = t.GetComponent<PackedSprite>();
                     else if (t.name.Equals("Use_Robovitan_Text"))
-                        PUP_Use_Robovitan_Text[i] = t.GetComponent<SpriteText>() as SpriteText;
+                        PUP_Use_Robovitan_Text[i] = t.GetComponent<SpriteText>();
                 }
             }
 
-            PUP_Left_Button = GameObject.Find("50_PUP_Left_Button").GetComponent<UIButton>() as UIButton;
+            PUP_Left_Button = GameObject.Find("50_PUP_Left_Button").GetComponent<UIButton>();
             PUP_Left_Button.SetValueChangedDelegate(MainPlay_Button_Delegate);
-            PUP_Right_Button = GameObject.Find("51_PUP_Right_Button").GetComponent<UIButton>() as UIButton;
+            PUP_Right_Button = GameObject.Find("51_PUP_Right_Button").GetComponent<UIButton>();
             PUP_Right_Button.SetValueChangedDelegate(MainPlay_Button_Delegate);
 
-            Left_Button_Img = GameObject.Find("Left_Button_Img").GetComponent<PackedSprite>() as PackedSprite;
-            Right_Button_Img = GameObject.Find("Right_Button_Img").GetComponent<PackedSprite>() as PackedSprite;
+            Left_Button_Img = GameObject.Find("Left_Button_Img").GetComponent<PackedSprite>();
+            Right_Button_Img = GameObject.Find("Right_Button_Img").GetComponent<PackedSprite>();
         }
 
         Play_Control_UI_Panel.BringIn();
@@ -515,22 +515,22 @@ public partial class Main_Play_Script : MonoBehaviour
             _P_Random_UI = Instantiate(Resources.Load("0_Prefab/2_MainPlay_Prefab/Play_Random_UI_Panel") as GameObject) as GameObject;
             _P_Random_UI.name = "Play_Random_UI_Panel";
 
-            Play_Random_UI_Panel = GameObject.Find("Play_Random_UI_Panel").GetComponent<UIPanel>() as UIPanel;
+            Play_Random_UI_Panel = GameObject.Find("Play_Random_UI_Panel").GetComponent<UIPanel>();
             Play_Random_UI_Panel.transform.parent = GameObject.Find("1_UI_Object").transform; // 부모를 설정한다
 
-            PRU_CopyGun_Img = GameObject.Find("1_PRU_CopyGun_Img").GetComponent<PackedSprite>() as PackedSprite;
+            PRU_CopyGun_Img = GameObject.Find("1_PRU_CopyGun_Img").GetComponent<PackedSprite>();
 
             for (int i = 0; i < PRU_Select_Button.Length; i++)
             {
-                PRU_Select_Button[i] = GameObject.Find((i + 2) + "_PRU_Select_Button").GetComponent<UIButton>() as UIButton;
+                PRU_Select_Button[i] = GameObject.Find((i + 2) + "_PRU_Select_Button").GetComponent<UIButton>();
                 PRU_Select_Button[i].SetValueChangedDelegate(MainPlay_Button_Delegate);
                 Transform[] tt = PRU_Select_Button[i].gameObject.GetComponentsInChildren<Transform>();
                 foreach (Transform t in tt)
                 {
                     if (t.name.Equals("0_UnitIcon_Img"))
-                        PRU_UnitIcon_Img[i] = t.GetComponent<PackedSprite>() as PackedSprite;
+                        PRU_UnitIcon_Img[i] = t.GetComponent<PackedSprite>();
                     else if (t.name.Equals("1_Skill_Img"))
-                        Skill_Img[i] = t.GetComponent<PackedSprite>() as PackedSprite;
+                        Skill_Img[i] = t.GetComponent<PackedSprite>();
                 }
             }
         }

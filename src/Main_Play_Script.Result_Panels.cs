@@ -198,7 +198,7 @@ public partial class Main_Play_Script : MonoBehaviour
 			
 			// The image is picked only on first creation, from the stage at that time, e.g.
 			// NowStage 15 loads event_2_clear; it is not reloaded when the panel opens again.
-			Texture Clear_Event = (Texture)Resources.Load("1_LoadImg/event_"+(1+NowStage/10)+"_clear")as Texture;
+			Texture Clear_Event = (Texture)Resources.Load("1_LoadImg/event_"+(1+NowStage/10)+"_clear");
 			GameController.Instance.SimpleSpriteSetting(PBC_Clear_Img, Clear_Event, 355, 200);
 		}
 		
@@ -295,8 +295,8 @@ public partial class Main_Play_Script : MonoBehaviour
 			EPN_Img_Bg_0 = GameObject.Find("98_EPN_Img").GetComponent<SimpleSprite>();
 			EPN_Img_Bg_1 = GameObject.Find("99_EPN_Img").GetComponent<SimpleSprite>();
 			
-			Texture EndingImg_Bg = (Texture)Resources.Load("1_LoadImg/Openning/openning_ending_BG")as Texture;
-			Texture EndingImg_Info = (Texture)Resources.Load("1_LoadImg/Openning/op_comm_guide")as Texture;
+			Texture EndingImg_Bg = (Texture)Resources.Load("1_LoadImg/Openning/openning_ending_BG");
+			Texture EndingImg_Info = (Texture)Resources.Load("1_LoadImg/Openning/op_comm_guide");
 			
 			GameController.Instance.SimpleSpriteSetting(EPN_Img_Bg_0, EndingImg_Bg, 300, 183);
 			GameController.Instance.SimpleSpriteSetting(EPN_Img_Bg_1, EndingImg_Info, 170, 116);
@@ -306,7 +306,7 @@ public partial class Main_Play_Script : MonoBehaviour
 		    
 		// The ending image is reloaded on every open, but the two backgrounds are loaded only on
 		// first creation.
-		Texture EndingImg = (Texture)Resources.Load("1_LoadImg/Ending/"+0)as Texture;
+		Texture EndingImg = (Texture)Resources.Load("1_LoadImg/Ending/"+0);
 		GameController.Instance.SimpleSpriteSetting(EPN_Img, EndingImg, 169, 116);
 	}
 	

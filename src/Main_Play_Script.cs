@@ -430,7 +430,7 @@ public partial class Main_Play_Script : MonoBehaviour {
         // Aurora is the base value raised by a percentage: ability grade 17 times its per-grade
         // step, times 0.01. For example, a base of 100 with grade 3 and a step of 5 gives 100 +
         // 100 * 0.15 = 115.
-        Arale_Aurora = GameController.Instance.AraleData[8] + (GameController.Instance.AraleData[8] * ((float)GameController.Instance.SaveData[GameController.Instance.Slot_Index].Arale_Ability_Grade_Bag[17] * (float)GameController.Instance.AbilityData[17, 3] * 0.01f));
+        Arale_Aurora = GameController.Instance.AraleData[8] + (GameController.Instance.AraleData[8] * (GameController.Instance.SaveData[GameController.Instance.Slot_Index].Arale_Ability_Grade_Bag[17] * (float)GameController.Instance.AbilityData[17, 3] * 0.01f));
 
         // 버닝;
         BurningGauge = 0;

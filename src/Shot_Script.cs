@@ -476,7 +476,7 @@ public class Shot_Script : MonoBehaviour {
 										// The shock chance is UnitData[UnitIndex-1, 14] percent:
 										// 100 * (v * 0.01) equals v. Random.Range(0,100) gives
 										// 0..99, so a value of 25 succeeds on 25 of 100 rolls.
-										if(MainPlayScript.EnemyUnit[Unit_Num].Die_Check == false && Random.Range(0,100) < (100.0f * ((float)GameController.Instance.UnitData[(UnitIndex-1), 14] * 0.01f)) 
+										if(MainPlayScript.EnemyUnit[Unit_Num].Die_Check == false && Random.Range(0,100) < (100.0f * (GameController.Instance.UnitData[(UnitIndex-1), 14] * 0.01f)) 
 										&& MainPlayScript.EnemyUnit[Unit_Num].BaseUnitCheck == false)	MainPlayScript.EnemyUnit[Unit_Num].Shock_Setting(GameController.Instance.UnitData[(UnitIndex-1), 15] * 0.01f);
 									}
 								}

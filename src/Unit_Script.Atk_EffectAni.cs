@@ -288,7 +288,7 @@ public partial class Unit_Script : MonoBehaviour
 			{
 				Atk_Effect[0].renderer.enabled = true;
 		
-				((AutoSpriteBase)Atk_Effect[0]).PlayAnim(Atk_AniIndex);
+				Atk_Effect[0].PlayAnim(Atk_AniIndex);
 				
 				Atk_AniTime_0 += Time.deltaTime;
 				if( Atk_AniTime_0 >= 0.1f )
@@ -311,7 +311,7 @@ public partial class Unit_Script : MonoBehaviour
 			{
 				Atk_Effect[0].renderer.enabled = true;
 		
-				((AutoSpriteBase)Atk_Effect[0]).PlayAnim(Atk_AniIndex);
+				Atk_Effect[0].PlayAnim(Atk_AniIndex);
 				
 				Atk_AniTime_0 += Time.deltaTime;
 				if( Atk_AniTime_0 >= 0.1f )
@@ -387,11 +387,11 @@ public partial class Unit_Script : MonoBehaviour
 			
 			if( AniKind == AniState.Attack )
 			{
-				((AutoSpriteBase)Atk_Effect[0]).PlayAnim(0);
+				Atk_Effect[0].PlayAnim(0);
 			}
 			else if( AniKind == AniState.SpecialAttack )
 			{
-				((AutoSpriteBase)Atk_Effect[0]).PlayAnim(1);
+				Atk_Effect[0].PlayAnim(1);
 			}
 			
 			// Atk_AniTime_0 is zero only on the first frame, so the beam is reset to (23, -1, -1)
@@ -442,17 +442,17 @@ public partial class Unit_Script : MonoBehaviour
 			
 			if( AniKind == AniState.Attack )
 			{
-				((AutoSpriteBase)Atk_Effect[0]).PlayAnim(Atk_AniIndex);
-				((AutoSpriteBase)Atk_Effect[1]).PlayAnim(Atk_AniIndex);
-				((AutoSpriteBase)Atk_Effect[2]).PlayAnim(Atk_AniIndex);
-				((AutoSpriteBase)Atk_Effect[3]).PlayAnim(Atk_AniIndex);
+				Atk_Effect[0].PlayAnim(Atk_AniIndex);
+				Atk_Effect[1].PlayAnim(Atk_AniIndex);
+				Atk_Effect[2].PlayAnim(Atk_AniIndex);
+				Atk_Effect[3].PlayAnim(Atk_AniIndex);
 			}
 			else if( AniKind == AniState.SpecialAttack )
 			{
-				((AutoSpriteBase)Atk_Effect[0]).PlayAnim(2+Atk_AniIndex);
-				((AutoSpriteBase)Atk_Effect[1]).PlayAnim(2+Atk_AniIndex);
-				((AutoSpriteBase)Atk_Effect[2]).PlayAnim(2+Atk_AniIndex);
-				((AutoSpriteBase)Atk_Effect[3]).PlayAnim(2+Atk_AniIndex);
+				Atk_Effect[0].PlayAnim(2+Atk_AniIndex);
+				Atk_Effect[1].PlayAnim(2+Atk_AniIndex);
+				Atk_Effect[2].PlayAnim(2+Atk_AniIndex);
+				Atk_Effect[3].PlayAnim(2+Atk_AniIndex);
 			}
 			
 			if( Atk_AniTime_1 == 0 )
@@ -581,7 +581,7 @@ public partial class Unit_Script : MonoBehaviour
 				if( Atk_AniTime_0 == 0 )
 				{
 					Atk_AniTime_0 = 1;
-					((AutoSpriteBase)Atk_Effect[0]).PlayAnim(0);
+					Atk_Effect[0].PlayAnim(0);
 					// The step states 0 to 6 in Atk_AniTime_0 apply each offset once. The X shifts
 					// total -40, -20, +30, +30, so the beam ends where it started on X; beam Y
 					// changes by -10, -5, -0.2, +0.2, +7.5 and +7.5, also a net zero.
@@ -596,7 +596,7 @@ public partial class Unit_Script : MonoBehaviour
 				if( Atk_AniTime_0 == 1 )
 				{
 					Atk_AniTime_0 = 2;
-					((AutoSpriteBase)Atk_Effect[0]).PlayAnim(0);
+					Atk_Effect[0].PlayAnim(0);
 					Atk_Effect[0].transform.localPosition = new Vector3( Atk_Effect[0].transform.localPosition.x-20.0f , Atk_Effect[0].transform.localPosition.y-5.0f , Atk_Effect[0].transform.localPosition.z );
 					Atk_Effect[1].transform.localPosition = new Vector3( Atk_Effect[1].transform.localPosition.x-20.0f , Atk_Effect[1].transform.localPosition.y , Atk_Effect[1].transform.localPosition.z );
 				}
@@ -606,7 +606,7 @@ public partial class Unit_Script : MonoBehaviour
 				if( Atk_AniTime_0 == 2 )
 				{
 					Atk_AniTime_0 = 3;
-					((AutoSpriteBase)Atk_Effect[0]).PlayAnim(1);
+					Atk_Effect[0].PlayAnim(1);
 					Atk_Effect[0].transform.localPosition = new Vector3( Atk_Effect[0].transform.localPosition.x , Atk_Effect[0].transform.localPosition.y-0.2f , Atk_Effect[0].transform.localPosition.z );
 					Atk_Effect[1].transform.localPosition = new Vector3( Atk_Effect[1].transform.localPosition.x , Atk_Effect[1].transform.localPosition.y , Atk_Effect[1].transform.localPosition.z );
 				}
@@ -616,7 +616,7 @@ public partial class Unit_Script : MonoBehaviour
 				if( Atk_AniTime_0 == 3 )
 				{
 					Atk_AniTime_0 = 4;
-					((AutoSpriteBase)Atk_Effect[0]).PlayAnim(1);
+					Atk_Effect[0].PlayAnim(1);
 					Atk_Effect[0].transform.localPosition = new Vector3( Atk_Effect[0].transform.localPosition.x , Atk_Effect[0].transform.localPosition.y+0.2f , Atk_Effect[0].transform.localPosition.z );
 					Atk_Effect[1].transform.localPosition = new Vector3( Atk_Effect[1].transform.localPosition.x , Atk_Effect[1].transform.localPosition.y , Atk_Effect[1].transform.localPosition.z );
 				}
@@ -626,7 +626,7 @@ public partial class Unit_Script : MonoBehaviour
 				if( Atk_AniTime_0 == 4 )
 				{
 					Atk_AniTime_0 = 5;
-					((AutoSpriteBase)Atk_Effect[0]).PlayAnim(2);
+					Atk_Effect[0].PlayAnim(2);
 					Atk_Effect[0].transform.localPosition = new Vector3( Atk_Effect[0].transform.localPosition.x+30.0f , Atk_Effect[0].transform.localPosition.y+7.5f , Atk_Effect[0].transform.localPosition.z );
 					Atk_Effect[1].transform.localPosition = new Vector3( Atk_Effect[1].transform.localPosition.x+30.0f , Atk_Effect[1].transform.localPosition.y , Atk_Effect[1].transform.localPosition.z );
 				}
@@ -636,7 +636,7 @@ public partial class Unit_Script : MonoBehaviour
 				if( Atk_AniTime_0 == 5 )
 				{
 					Atk_AniTime_0 = 6;
-					((AutoSpriteBase)Atk_Effect[0]).PlayAnim(2);
+					Atk_Effect[0].PlayAnim(2);
 					Atk_Effect[0].transform.localPosition = new Vector3( Atk_Effect[0].transform.localPosition.x+30.0f , Atk_Effect[0].transform.localPosition.y+7.5f , Atk_Effect[0].transform.localPosition.z );
 					Atk_Effect[1].transform.localPosition = new Vector3( Atk_Effect[1].transform.localPosition.x+30.0f , Atk_Effect[1].transform.localPosition.y , Atk_Effect[1].transform.localPosition.z );
 				}
@@ -675,8 +675,8 @@ public partial class Unit_Script : MonoBehaviour
 				Atk_Effect[1].SetColor( new Color( 1.0f , 1.0f , 1.0f , 1 ) );
 			}
 			
-			((AutoSpriteBase)Atk_Effect[0]).PlayAnim(Atk_AniIndex);
-			((AutoSpriteBase)Atk_Effect[1]).PlayAnim(Atk_AniIndex);
+			Atk_Effect[0].PlayAnim(Atk_AniIndex);
+			Atk_Effect[1].PlayAnim(Atk_AniIndex);
 			
 			// Alpha drops 0.2 for each of the four frames, from 1.0 down to 0.4 on the last.
 			Atk_Effect[0].SetColor( new Color( 1.0f , 1.0f , 1.0f , 1.0f - Atk_AniIndex*0.2f ) );
@@ -751,7 +751,7 @@ public partial class Unit_Script : MonoBehaviour
 			{
 				SoundEFF_Script.Instance.PlayBGM(22);
 			}
-			((AutoSpriteBase)Atk_Effect[0]).PlayAnim(Atk_AniIndex);
+			Atk_Effect[0].PlayAnim(Atk_AniIndex);
 			Atk_AniTime_1 += Time.deltaTime;
 			if( Atk_AniTime_1 >= 0.5f )
 			{
@@ -823,7 +823,7 @@ public partial class Unit_Script : MonoBehaviour
 			
 			if( AniIndex >= 4 && AniIndex <= 7 )
 			{
-				((AutoSpriteBase)Atk_Effect[1]).PlayAnim(AniIndex%2);
+				Atk_Effect[1].PlayAnim(AniIndex%2);
 			}
 			else if( AniIndex == 12 )
 			{
@@ -834,8 +834,8 @@ public partial class Unit_Script : MonoBehaviour
 			// after 0.6 s, independent of the unit's AniIndex.
 			if( Atk_Effect[2].renderer.enabled == true )
 			{
-				((AutoSpriteBase)Atk_Effect[2]).PlayAnim(Atk_AniIndex);
-				((AutoSpriteBase)Atk_Effect[3]).PlayAnim(Atk_AniIndex);
+				Atk_Effect[2].PlayAnim(Atk_AniIndex);
+				Atk_Effect[3].PlayAnim(Atk_AniIndex);
 				
 				Atk_Effect[2].SetColor( new Color( 1.0f , 1.0f , 1.0f , 1.0f - Atk_AniIndex*0.2f ) );
 				Atk_Effect[3].SetColor( new Color( 1.0f , 1.0f , 1.0f , 1.0f - Atk_AniIndex*0.2f ) );
@@ -903,7 +903,7 @@ public partial class Unit_Script : MonoBehaviour
 				Atk_AniIndex = Atk_AniIndex ^ 1;
 			}
 			
-			((AutoSpriteBase)Atk_Effect[0]).PlayAnim(Atk_AniIndex);
+			Atk_Effect[0].PlayAnim(Atk_AniIndex);
 			
 			if( Atk_AniTime_1 == 0 )
 			{

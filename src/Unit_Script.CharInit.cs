@@ -359,13 +359,13 @@ void Update () {
 		}else if(UnitIndex == 103 || UnitIndex == 104 || UnitIndex == 105 || UnitIndex == 106 || UnitIndex == 107){
 			if(HardModeCheck){
 				if(MainPlayScript.NowStage / 20 == 0){
-					MaxHP = (int) (GameController.Instance.StageData[MainPlayScript.NowStage,3] * 18);
+					MaxHP = GameController.Instance.StageData[MainPlayScript.NowStage,3] * 18;
 				}else if(MainPlayScript.NowStage / 20 == 1){
-					MaxHP = (int) (GameController.Instance.StageData[MainPlayScript.NowStage,3] * 15);
+					MaxHP = GameController.Instance.StageData[MainPlayScript.NowStage,3] * 15;
 				}else if(MainPlayScript.NowStage / 20 == 2){
-					MaxHP = (int) (GameController.Instance.StageData[MainPlayScript.NowStage,3] * 8);
+					MaxHP = GameController.Instance.StageData[MainPlayScript.NowStage,3] * 8;
 				}else if(MainPlayScript.NowStage / 20 == 3){
-					MaxHP = (int) (GameController.Instance.StageData[MainPlayScript.NowStage,3] * 2);
+					MaxHP = GameController.Instance.StageData[MainPlayScript.NowStage,3] * 2;
 				}else if(MainPlayScript.NowStage / 20 == 4){
 					MaxHP = (int) (GameController.Instance.StageData[MainPlayScript.NowStage,3] * 1.5f);
 				}

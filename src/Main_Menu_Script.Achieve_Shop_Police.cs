@@ -27,9 +27,9 @@ public partial class Main_Menu_Script : MonoBehaviour {
 				AMP_Item_UIList[i].gameObject.GetComponent<ScrollListItem_Script>().gameObject.SetActive(true);
 				AMP_Item_UIList[i].gameObject.GetComponent<ScrollListItem_Script>().Object_On();
 				
-				Transform[] TestTrans = AMP_Item_UIList[i].gameObject.GetComponent<UIListItemContainer>().gameObject.GetComponentsInChildren<Transform>();
+				Transform[] Children = AMP_Item_UIList[i].gameObject.GetComponent<UIListItemContainer>().gameObject.GetComponentsInChildren<Transform>();
 				
-				foreach(Transform tf in TestTrans)
+				foreach(Transform tf in Children)
 				{
 					if(tf.name.Equals("1_AMP_ItemList_Note_Img"))
 					{
@@ -515,9 +515,9 @@ public partial class Main_Menu_Script : MonoBehaviour {
                 // Names start at 0, so i = 0 looks up "0_MoveUnit". If a unit has no child named
                 // "Distace_Point", its shadow entry keeps its previous value.
                 PMP_UnitMove_Img[i] = GameObject.Find(i + "_MoveUnit").GetComponent<PackedSprite>();
-				Transform[] TestTrans = PMP_UnitMove_Img[i].gameObject.GetComponentsInChildren<Transform>();
+				Transform[] Children = PMP_UnitMove_Img[i].gameObject.GetComponentsInChildren<Transform>();
 					
-				foreach(Transform tf in TestTrans)
+				foreach(Transform tf in Children)
 				{
 					if(tf.name.Equals("Distace_Point"))
 					{
@@ -552,9 +552,9 @@ public partial class Main_Menu_Script : MonoBehaviour {
 				PMP_UnitList_Button[i] = GameObject.Find(i + 8 + "_PMP_UnitList_Button").GetComponent<UIButton>();
 				PMP_UnitList_Button[i].SetValueChangedDelegate(MainMenu_Button_Delegate);
 				
-				Transform[] TestTrans = PMP_UnitList_Button[i].gameObject.GetComponentsInChildren<Transform>();
+				Transform[] Children = PMP_UnitList_Button[i].gameObject.GetComponentsInChildren<Transform>();
 				
-				foreach(Transform tf in TestTrans)
+				foreach(Transform tf in Children)
 				{
 					if(tf.name.Equals("PMP_Unit_B_Img"))
 					{
@@ -581,8 +581,8 @@ public partial class Main_Menu_Script : MonoBehaviour {
 				// For example, row 2 sits at y = 103.6357 − 119.6 = −15.9643.
 				PMP_Move_H_BG[i] = GameObject.Find(i + 23 + "_PMP_Move_W_BG").GetComponent<Transform>();
                 PMP_Move_H_BG[i].transform.localPosition = new Vector3(-193.5583f, 103.6357f - (i*59.8f), 20);
-				Transform[] TestTrans = PMP_Move_H_BG[i].gameObject.GetComponentsInChildren<Transform>();
-                foreach (Transform tf in TestTrans)
+				Transform[] Children = PMP_Move_H_BG[i].gameObject.GetComponentsInChildren<Transform>();
+                foreach (Transform tf in Children)
 				{
 					// Only children named "0_PMP_BG_Img" to "5_PMP_BG_Img" are kept. The break
 					// ends the j loop only, and the scan goes on to the next child.

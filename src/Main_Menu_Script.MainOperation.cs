@@ -187,8 +187,8 @@ public partial class Main_Menu_Script : MonoBehaviour
 						int pickNum = 0;
 						// Random.Range with ints excludes the upper bound, so the chip kind is
 						// 0..8; it is stored as kind+1 because 0 in the bag marks an empty slot.
-						int rndGijour = Random.Range(0, 9);
-						int rndGjourNum = 0;
+						int rndChipsetKind = Random.Range(0, 9);
+						int rndChipsetGrade = 0;
 						
 						float accumulate = 0;
 						// The loop bound must match RewardPer.Length; if the weights summed to
@@ -264,50 +264,50 @@ public partial class Main_Menu_Script : MonoBehaviour
 						{
 							// Chip grade is the ItemShopViewData column 5 value for the last
 							// cleared stage plus 1; the higher tiers add 2 and 3.
-							rndGjourNum = GameController.Instance.ItemShopViewData[GameController.Instance.SaveData[GameController.Instance.Slot_Index].LastClearStage, 5] + 1;
+							rndChipsetGrade = GameController.Instance.ItemShopViewData[GameController.Instance.SaveData[GameController.Instance.Slot_Index].LastClearStage, 5] + 1;
 							// Only the first empty bag slot is filled; with a full bag the chip is
 							// still shown but nothing is stored.
 							for(int i=0; i<GameController.Instance.SaveData[GameController.Instance.Slot_Index].Arale_Chipset_Bag.Length; i++)
 							{
 								if(GameController.Instance.SaveData[GameController.Instance.Slot_Index].Arale_Chipset_Bag[i] == 0)
 								{
-									GameController.Instance.SaveData[GameController.Instance.Slot_Index].Arale_Chipset_Bag[i] = rndGijour+1;
-									GameController.Instance.SaveData[GameController.Instance.Slot_Index].Arale_Chipset_Grade_Bag[i] = rndGjourNum;
+									GameController.Instance.SaveData[GameController.Instance.Slot_Index].Arale_Chipset_Bag[i] = rndChipsetKind+1;
+									GameController.Instance.SaveData[GameController.Instance.Slot_Index].Arale_Chipset_Grade_Bag[i] = rndChipsetGrade;
 									break;
 								}
 							}
 							ISR_Chipset_Img.renderer.enabled = true;
-							ISR_Chipset_Img.PlayAnim(rndGijour);
+							ISR_Chipset_Img.PlayAnim(rndChipsetKind);
 						}
 						else if(pickNum == 6)
 						{
-							rndGjourNum = GameController.Instance.ItemShopViewData[GameController.Instance.SaveData[GameController.Instance.Slot_Index].LastClearStage, 5] + 2;
+							rndChipsetGrade = GameController.Instance.ItemShopViewData[GameController.Instance.SaveData[GameController.Instance.Slot_Index].LastClearStage, 5] + 2;
 							for(int i=0; i<GameController.Instance.SaveData[GameController.Instance.Slot_Index].Arale_Chipset_Bag.Length; i++)
 							{
 								if(GameController.Instance.SaveData[GameController.Instance.Slot_Index].Arale_Chipset_Bag[i] == 0)
 								{
-									GameController.Instance.SaveData[GameController.Instance.Slot_Index].Arale_Chipset_Bag[i] = rndGijour+1;
-									GameController.Instance.SaveData[GameController.Instance.Slot_Index].Arale_Chipset_Grade_Bag[i] = rndGjourNum;
+									GameController.Instance.SaveData[GameController.Instance.Slot_Index].Arale_Chipset_Bag[i] = rndChipsetKind+1;
+									GameController.Instance.SaveData[GameController.Instance.Slot_Index].Arale_Chipset_Grade_Bag[i] = rndChipsetGrade;
 									break;
 								}
 							}
 							ISR_Chipset_Img.renderer.enabled = true;
-							ISR_Chipset_Img.PlayAnim(rndGijour);
+							ISR_Chipset_Img.PlayAnim(rndChipsetKind);
 						}
 						else if(pickNum == 7)
 						{
-							rndGjourNum = GameController.Instance.ItemShopViewData[GameController.Instance.SaveData[GameController.Instance.Slot_Index].LastClearStage, 5] + 3;
+							rndChipsetGrade = GameController.Instance.ItemShopViewData[GameController.Instance.SaveData[GameController.Instance.Slot_Index].LastClearStage, 5] + 3;
 							for(int i=0; i<GameController.Instance.SaveData[GameController.Instance.Slot_Index].Arale_Chipset_Bag.Length; i++)
 							{
 								if(GameController.Instance.SaveData[GameController.Instance.Slot_Index].Arale_Chipset_Bag[i] == 0)
 								{
-									GameController.Instance.SaveData[GameController.Instance.Slot_Index].Arale_Chipset_Bag[i] = rndGijour+1;
-									GameController.Instance.SaveData[GameController.Instance.Slot_Index].Arale_Chipset_Grade_Bag[i] = rndGjourNum;
+									GameController.Instance.SaveData[GameController.Instance.Slot_Index].Arale_Chipset_Bag[i] = rndChipsetKind+1;
+									GameController.Instance.SaveData[GameController.Instance.Slot_Index].Arale_Chipset_Grade_Bag[i] = rndChipsetGrade;
 									break;
 								}
 							}
 							ISR_Chipset_Img.renderer.enabled = true;
-							ISR_Chipset_Img.PlayAnim(rndGijour);
+							ISR_Chipset_Img.PlayAnim(rndChipsetKind);
 						}
 						else if(pickNum == 8)
 						{

@@ -236,8 +236,8 @@ public partial class Main_Menu_Script : MonoBehaviour {
 				// so on, one for each array entry. Children are matched by exact name.
 				ISP_Chipset_Button[i] = GameObject.Find(i + "_ISP_Chipset_Button").GetComponent<UIButton>(); 
 				ISP_Chipset_Button[i].SetValueChangedDelegate(MainMenu_Button_Delegate);
-				Transform[] MyComponent = ISP_Chipset_Button[i].gameObject.GetComponentsInChildren<Transform>();
-				foreach (Transform child in MyComponent) {
+				Transform[] Children = ISP_Chipset_Button[i].gameObject.GetComponentsInChildren<Transform>();
+				foreach (Transform child in Children) {
 					if(child.name.Equals("Chipset_Img")) {
 						ISP_Chipset_Img[i] = child.GetComponent<PackedSprite>();
 					} else if(child.name.Equals("Chipset_Select_Img")) {
@@ -275,8 +275,8 @@ public partial class Main_Menu_Script : MonoBehaviour {
 				ISP_Item_UIList[i] = ISP_Item_ScrollList.CreateItem(ISP_Item_ScrollListItem);
 				ISP_Item_UIList[i].gameObject.GetComponent<ScrollListItem_Script>().gameObject.SetActive(true);
 				ISP_Item_UIList[i].gameObject.GetComponent<ScrollListItem_Script>().Object_On();
-				Transform[] MyComponent = ISP_Item_UIList[i].gameObject.GetComponent<UIListItemContainer>().gameObject.GetComponentsInChildren<Transform>(); 
-				foreach (Transform child in MyComponent) {
+				Transform[] Children = ISP_Item_UIList[i].gameObject.GetComponent<UIListItemContainer>().gameObject.GetComponentsInChildren<Transform>(); 
+				foreach (Transform child in Children) {
 					if(child.name.Equals("0_ItemList_Img")) {
 						child.GetComponent<PackedSprite>().PlayAnim(i);	
 					} else if(child.name.Equals("1_ItemList_Price_Text")) {
@@ -301,8 +301,8 @@ public partial class Main_Menu_Script : MonoBehaviour {
 				// the one before. Cells inside a row are placed 79.8 units apart from the left.
 				ISP_Move_H_BG[h] = GameObject.Find(h + 23 + "_ISP_Move_W_BG").GetComponent<Transform>(); 
 				ISP_Move_H_BG[h].transform.localPosition = new Vector3(-193.5583f, 103.6357f - (h * 59.8f), 20);
-				Transform[] MyComponent = ISP_Move_H_BG[h].gameObject.GetComponentsInChildren<Transform>(); 
-				foreach (Transform child in MyComponent) {
+				Transform[] Children = ISP_Move_H_BG[h].gameObject.GetComponentsInChildren<Transform>(); 
+				foreach (Transform child in Children) {
 					for(int i = 0; i < 6; i++) {
 						if(child.name.Equals(i + "_PMP_BG_Img")) {
 							ISP_Move_W_BG[h, i] = child.GetComponent<Transform>();

@@ -294,10 +294,10 @@ public partial class Main_Menu_Script : MonoBehaviour {
 
             //ワールドマップBG
             WMP_WorldMap_BG_Img = GameObject.Find("0_WMP_WorldMap_BG_Img").GetComponent<SimpleSprite>();
-            Texture TempTorex = Resources.Load("1_LoadImg/WordMapBG") as Texture;
+            Texture WorldMapTex = Resources.Load("1_LoadImg/WordMapBG") as Texture;
             // The world map background is loaded at runtime from Resources and sized to 353 by
             // 200.
-            GameController.Instance.SimpleSpriteSetting(WMP_WorldMap_BG_Img, TempTorex, 353f, 200f);
+            GameController.Instance.SimpleSpriteSetting(WMP_WorldMap_BG_Img, WorldMapTex, 353f, 200f);
 
 
             WMP_BG_Name_Img = GameObject.Find("18_WMP_BG_Name_Img").GetComponent<PackedSprite>();

@@ -832,17 +832,17 @@ public partial class Main_Play_Script : MonoBehaviour {
 	{
 		// The right edge is 280, or 235 on endless stages. The camera follows once the hero is at
 		// x >= -200, and its x is clamped to no more than 150.
-		int	Ennil = 280;
+		int	RightEdge = 280;
 		// 엔들리스일때 XPos가 235까지 유지
 		if(Endless_Stage_Check == true)
 		{
-			Ennil = 235;
+			RightEdge = 235;
 		}
 		PlayerUnit[Arale].transform.Translate(Arale_Speed ,0,0);
 		// X값이 280 이상이면 280유지
-		if(PlayerUnit[Arale].transform.localPosition.x >= Ennil)
+		if(PlayerUnit[Arale].transform.localPosition.x >= RightEdge)
 		{
-			PlayerUnit[Arale].transform.localPosition = new Vector3(Ennil,PlayerUnit[Arale].transform.localPosition.y, PlayerUnit[Arale].transform.localPosition.z);
+			PlayerUnit[Arale].transform.localPosition = new Vector3(RightEdge,PlayerUnit[Arale].transform.localPosition.y, PlayerUnit[Arale].transform.localPosition.z);
 		}
 
 		// PlayerUnit[Arale].transform.localPosition.x >= -200이면 카메라 이동

@@ -163,20 +163,20 @@ public partial class Main_Play_Script : MonoBehaviour
                 {
                     // Boss art row: one boss per block of 10 stages, so stage 19 uses row 1.
                     // BossUnitIndex must have an entry for each row.
-                    int ABC = NowStage / 10;
+                    int BossIndex = NowStage / 10;
                     float BossFallSpeed = 400f;
                     if (PBE_BossAniCount_0 == 0)
                     {
                         // 보스 처음 내려오는 움직임
-                        if (PBE_Boss_Img[ABC, 0].transform.localPosition.y > PBE_EndPos[0, 1])
+                        if (PBE_Boss_Img[BossIndex, 0].transform.localPosition.y > PBE_EndPos[0, 1])
                         {
                             // When the step passes the end position, the next check snaps the
                             // piece back to it, so there is no overshoot even on long frames.
-                            PBE_Boss_Img[ABC, 0].transform.localPosition = new Vector3(PBE_Boss_Img[ABC, 0].transform.localPosition.x, PBE_Boss_Img[ABC, 0].transform.localPosition.y - Time.deltaTime * BossFallSpeed, PBE_Boss_Img[ABC, 0].transform.localPosition.z);
+                            PBE_Boss_Img[BossIndex, 0].transform.localPosition = new Vector3(PBE_Boss_Img[BossIndex, 0].transform.localPosition.x, PBE_Boss_Img[BossIndex, 0].transform.localPosition.y - Time.deltaTime * BossFallSpeed, PBE_Boss_Img[BossIndex, 0].transform.localPosition.z);
                             // 카메라 좌표 지나가면 고정시킴
-                            if (PBE_Boss_Img[ABC, 0].transform.localPosition.y < PBE_EndPos[0, 1])
+                            if (PBE_Boss_Img[BossIndex, 0].transform.localPosition.y < PBE_EndPos[0, 1])
                             {
-                                PBE_Boss_Img[ABC, 0].transform.localPosition = new Vector3(PBE_Boss_Img[ABC, 0].transform.localPosition.x, PBE_EndPos[0, 1], PBE_Boss_Img[ABC, 0].transform.localPosition.z);
+                                PBE_Boss_Img[BossIndex, 0].transform.localPosition = new Vector3(PBE_Boss_Img[BossIndex, 0].transform.localPosition.x, PBE_EndPos[0, 1], PBE_Boss_Img[BossIndex, 0].transform.localPosition.z);
                                 PBE_BossAniCount_0 = 1;
                             }
                         }
@@ -184,16 +184,16 @@ public partial class Main_Play_Script : MonoBehaviour
                     else if (PBE_BossAniCount_0 == 1)
                     {
                         // 꼬리 올라오는 움직임
-                        if (PBE_Boss_Img[ABC, 1].transform.localPosition.y < PBE_EndPos[1, 1] || PBE_Boss_Img[ABC, 1].transform.localPosition.x < PBE_EndPos[1, 0])
+                        if (PBE_Boss_Img[BossIndex, 1].transform.localPosition.y < PBE_EndPos[1, 1] || PBE_Boss_Img[BossIndex, 1].transform.localPosition.x < PBE_EndPos[1, 0])
                         {
-                            PBE_Boss_Img[ABC, 1].transform.localPosition = new Vector3(PBE_Boss_Img[ABC, 1].transform.localPosition.x + Time.deltaTime * BossFallSpeed, PBE_Boss_Img[ABC, 1].transform.localPosition.y + Time.deltaTime * BossFallSpeed, PBE_Boss_Img[ABC, 1].transform.localPosition.z);
+                            PBE_Boss_Img[BossIndex, 1].transform.localPosition = new Vector3(PBE_Boss_Img[BossIndex, 1].transform.localPosition.x + Time.deltaTime * BossFallSpeed, PBE_Boss_Img[BossIndex, 1].transform.localPosition.y + Time.deltaTime * BossFallSpeed, PBE_Boss_Img[BossIndex, 1].transform.localPosition.z);
                             // 카메라 좌표 지나가면 고정시킴
-                            if (PBE_Boss_Img[ABC, 1].transform.localPosition.y > PBE_EndPos[1, 1] || PBE_Boss_Img[ABC, 1].transform.localPosition.x > PBE_EndPos[1, 0])
+                            if (PBE_Boss_Img[BossIndex, 1].transform.localPosition.y > PBE_EndPos[1, 1] || PBE_Boss_Img[BossIndex, 1].transform.localPosition.x > PBE_EndPos[1, 0])
                             {
-                                PBE_Boss_Img[ABC, 1].transform.localPosition = new Vector3(PBE_EndPos[1, 0], PBE_EndPos[1, 1], PBE_Boss_Img[ABC, 1].transform.localPosition.z);
+                                PBE_Boss_Img[BossIndex, 1].transform.localPosition = new Vector3(PBE_EndPos[1, 0], PBE_EndPos[1, 1], PBE_Boss_Img[BossIndex, 1].transform.localPosition.z);
 
                                 // 꼬리가 이미지 3개 들어갈 경우
-                                if (PBE_Boss_Img[ABC, 2] != null)
+                                if (PBE_Boss_Img[BossIndex, 2] != null)
                                 {
                                     PBE_BossAniCount_0 = 2;
                                 }
@@ -209,13 +209,13 @@ public partial class Main_Play_Script : MonoBehaviour
                     else if (PBE_BossAniCount_0 == 2)
                     {
                         // 등짝 올라오는 움직임
-                        if (PBE_Boss_Img[ABC, 2].transform.localPosition.y < PBE_EndPos[2, 1] || PBE_Boss_Img[ABC, 2].transform.localPosition.x > PBE_EndPos[2, 0])
+                        if (PBE_Boss_Img[BossIndex, 2].transform.localPosition.y < PBE_EndPos[2, 1] || PBE_Boss_Img[BossIndex, 2].transform.localPosition.x > PBE_EndPos[2, 0])
                         {
-                            PBE_Boss_Img[ABC, 2].transform.localPosition = new Vector3(PBE_Boss_Img[ABC, 2].transform.localPosition.x - Time.deltaTime * BossFallSpeed, PBE_Boss_Img[ABC, 2].transform.localPosition.y + Time.deltaTime * BossFallSpeed, PBE_Boss_Img[ABC, 2].transform.localPosition.z);
+                            PBE_Boss_Img[BossIndex, 2].transform.localPosition = new Vector3(PBE_Boss_Img[BossIndex, 2].transform.localPosition.x - Time.deltaTime * BossFallSpeed, PBE_Boss_Img[BossIndex, 2].transform.localPosition.y + Time.deltaTime * BossFallSpeed, PBE_Boss_Img[BossIndex, 2].transform.localPosition.z);
 
-                            if (PBE_Boss_Img[ABC, 2].transform.localPosition.y > PBE_EndPos[2, 1] || PBE_Boss_Img[ABC, 2].transform.localPosition.x < PBE_EndPos[2, 0])
+                            if (PBE_Boss_Img[BossIndex, 2].transform.localPosition.y > PBE_EndPos[2, 1] || PBE_Boss_Img[BossIndex, 2].transform.localPosition.x < PBE_EndPos[2, 0])
                             {
-                                PBE_Boss_Img[ABC, 2].transform.localPosition = new Vector3(PBE_EndPos[2, 0], PBE_EndPos[2, 1], PBE_Boss_Img[ABC, 2].transform.localPosition.z);
+                                PBE_Boss_Img[BossIndex, 2].transform.localPosition = new Vector3(PBE_EndPos[2, 0], PBE_EndPos[2, 1], PBE_Boss_Img[BossIndex, 2].transform.localPosition.z);
                                 PBE_BossAniCount_0 = 3;
                                 PBE_AniTime = 0f;
                             }
@@ -234,7 +234,7 @@ public partial class Main_Play_Script : MonoBehaviour
                     {
                         // This step runs for a single frame. The boss is spawned once and the
                         // state leaves BossEvent right away.
-                        Enemy_Unit_Make(BossUnitIndex[ABC]);
+                        Enemy_Unit_Make(BossUnitIndex[BossIndex]);
 
                         // 보스 등장 넉백
                         for (int i = 0; i < PlayerUnit_MaxCount; i++)
@@ -338,7 +338,7 @@ public partial class Main_Play_Script : MonoBehaviour
                                 // The slide list depends on save mode. Mode 0 shows images 0 to 7,
                                 // and the other mode skips 7 and ends with 8, 9 and 10. The index
                                 // bounds 7 and 9 must match the array lengths.
-                                int[] ABC = new int[] { 0, 1, 2, 3, 4, 5, 6, 7 };
+                                int[] EndingImgNumber = new int[] { 0, 1, 2, 3, 4, 5, 6, 7 };
 
                                 BossClearEventTime += Time.deltaTime;
                                 if (BossClearEventTime >= 12f)
@@ -350,8 +350,8 @@ public partial class Main_Play_Script : MonoBehaviour
                                     // to the last slide.
                                     if ((BossEndingIndex += 1) <= 7)
                                     {
-                                        Texture ImgF = Resources.Load("1_LoadImg/Ending/" + ABC[BossEndingIndex]) as Texture;
-                                        GameController.Instance.SimpleSpriteSetting(EPN_Img, ImgF, 169f, 116f);
+                                        Texture EndingImg = Resources.Load("1_LoadImg/Ending/" + EndingImgNumber[BossEndingIndex]) as Texture;
+                                        GameController.Instance.SimpleSpriteSetting(EPN_Img, EndingImg, 169f, 116f);
                                     }
                                     else
                                     {
@@ -365,7 +365,7 @@ public partial class Main_Play_Script : MonoBehaviour
                             }
                             else
                             {
-                                int[] ABC = new int[] { 0, 1, 2, 3, 4, 5, 6 , 8 , 9 , 10 };
+                                int[] EndingImgNumber = new int[] { 0, 1, 2, 3, 4, 5, 6 , 8 , 9 , 10 };
 
                                 BossClearEventTime += Time.deltaTime;
                                 if (BossClearEventTime >= 12f)
@@ -374,8 +374,8 @@ public partial class Main_Play_Script : MonoBehaviour
 
                                     if ((BossEndingIndex += 1) <= 9)
                                     {
-                                        Texture ImgF = Resources.Load("1_LoadImg/Ending/" + ABC[BossEndingIndex]) as Texture;
-                                        GameController.Instance.SimpleSpriteSetting(EPN_Img, ImgF, 169f, 116f);
+                                        Texture EndingImg = Resources.Load("1_LoadImg/Ending/" + EndingImgNumber[BossEndingIndex]) as Texture;
+                                        GameController.Instance.SimpleSpriteSetting(EPN_Img, EndingImg, 169f, 116f);
                                     }
                                     else
                                     {

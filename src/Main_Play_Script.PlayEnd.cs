@@ -249,33 +249,33 @@ public partial class Main_Play_Script : MonoBehaviour
 			}
 		}
 		
-		int stage_one = NowStage / 20;
-		int stage_tow = NowStage % 20;
+		int WorldMap_Index = NowStage / 20;
+		int Stage_Index = NowStage % 20;
 		
 		// Only the improvement over the best star count saved for this stage is added to
 		// Char_Star, which is capped at 99999. Example: a best of 3 and a new 5 adds 2. A weaker
 		// clear adds nothing.
-		if(GameController.Instance.SaveData[GameController.Instance.Slot_Index].WM_ClearStar[GameController.Instance.SaveData[GameController.Instance.Slot_Index].WM_Mode_Check,stage_one,stage_tow] < StageClearGetStar)
+		if(GameController.Instance.SaveData[GameController.Instance.Slot_Index].WM_ClearStar[GameController.Instance.SaveData[GameController.Instance.Slot_Index].WM_Mode_Check,WorldMap_Index,Stage_Index] < StageClearGetStar)
 		{
-			GameController.Instance.SaveData[GameController.Instance.Slot_Index].Char_Star += (StageClearGetStar-GameController.Instance.SaveData[GameController.Instance.Slot_Index].WM_ClearStar[GameController.Instance.SaveData[GameController.Instance.Slot_Index].WM_Mode_Check,stage_one,stage_tow]);
+			GameController.Instance.SaveData[GameController.Instance.Slot_Index].Char_Star += (StageClearGetStar-GameController.Instance.SaveData[GameController.Instance.Slot_Index].WM_ClearStar[GameController.Instance.SaveData[GameController.Instance.Slot_Index].WM_Mode_Check,WorldMap_Index,Stage_Index]);
 			if(GameController.Instance.SaveData[GameController.Instance.Slot_Index].Char_Star >= 99999)
 				GameController.Instance.SaveData[GameController.Instance.Slot_Index].Char_Star = 99999;
 			
-			MainMenuScript.AchieveStarSum(StageClearGetStar-GameController.Instance.SaveData[GameController.Instance.Slot_Index].WM_ClearStar[GameController.Instance.SaveData[GameController.Instance.Slot_Index].WM_Mode_Check,stage_one,stage_tow]);
+			MainMenuScript.AchieveStarSum(StageClearGetStar-GameController.Instance.SaveData[GameController.Instance.Slot_Index].WM_ClearStar[GameController.Instance.SaveData[GameController.Instance.Slot_Index].WM_Mode_Check,WorldMap_Index,Stage_Index]);
 			
-			GameController.Instance.SaveData[GameController.Instance.Slot_Index].WM_ClearStar[GameController.Instance.SaveData[GameController.Instance.Slot_Index].WM_Mode_Check,stage_one,stage_tow] = StageClearGetStar;
+			GameController.Instance.SaveData[GameController.Instance.Slot_Index].WM_ClearStar[GameController.Instance.SaveData[GameController.Instance.Slot_Index].WM_Mode_Check,WorldMap_Index,Stage_Index] = StageClearGetStar;
 		}
 		
 		// Unlocks the next stage in the group. After slot 19, it opens the next group and its
-		// first stage while stage_one is below 4, so groups 0 to 4 exist.
-		if(stage_tow < 19)
+		// first stage while WorldMap_Index is below 4, so groups 0 to 4 exist.
+		if(Stage_Index < 19)
 		{
-			GameController.Instance.SaveData[GameController.Instance.Slot_Index].WM_StageOpen[GameController.Instance.SaveData[GameController.Instance.Slot_Index].WM_Mode_Check,stage_one,stage_tow+1] = true;
+			GameController.Instance.SaveData[GameController.Instance.Slot_Index].WM_StageOpen[GameController.Instance.SaveData[GameController.Instance.Slot_Index].WM_Mode_Check,WorldMap_Index,Stage_Index+1] = true;
 		}else{
-			if(stage_one < 4)
+			if(WorldMap_Index < 4)
 			{
-				GameController.Instance.SaveData[GameController.Instance.Slot_Index].WM_Open[GameController.Instance.SaveData[GameController.Instance.Slot_Index].WM_Mode_Check,stage_one+1] = true;
-				GameController.Instance.SaveData[GameController.Instance.Slot_Index].WM_StageOpen[GameController.Instance.SaveData[GameController.Instance.Slot_Index].WM_Mode_Check,stage_one+1,0] = true;
+				GameController.Instance.SaveData[GameController.Instance.Slot_Index].WM_Open[GameController.Instance.SaveData[GameController.Instance.Slot_Index].WM_Mode_Check,WorldMap_Index+1] = true;
+				GameController.Instance.SaveData[GameController.Instance.Slot_Index].WM_StageOpen[GameController.Instance.SaveData[GameController.Instance.Slot_Index].WM_Mode_Check,WorldMap_Index+1,0] = true;
 			}else{
 				 //던전 전부 클리어.
 			}
@@ -449,13 +449,13 @@ public partial class Main_Play_Script : MonoBehaviour
 			{
 				if(IconSlotX[a] > IconSlotX[b])
 				{
-					float mm = IconSlotX[a];
+					float X_Temp = IconSlotX[a];
 					IconSlotX[a] = IconSlotX[b];
-					IconSlotX[b] = mm;
+					IconSlotX[b] = X_Temp;
 					
-					int aa = IconSlotOrder[a];
+					int Order_Temp = IconSlotOrder[a];
 					IconSlotOrder[a] = IconSlotOrder[b];
-					IconSlotOrder[b] = aa;
+					IconSlotOrder[b] = Order_Temp;
 				}
 			}
 		}

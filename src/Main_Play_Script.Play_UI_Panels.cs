@@ -357,8 +357,8 @@ public partial class Main_Play_Script : MonoBehaviour
                 PUP_Unit_Button[i].SetValueChangedDelegate(MainPlay_Button_Delegate);
                 // GetComponentsInChildren includes the button's own transform. If no child has the
                 // expected name, that slot keeps its old value.
-                Transform[] tt = PUP_Unit_Button[i].gameObject.GetComponentsInChildren<Transform>();
-                foreach (Transform t in tt)
+                Transform[] Children = PUP_Unit_Button[i].gameObject.GetComponentsInChildren<Transform>();
+                foreach (Transform t in Children)
                 {
                     if (t.name.Equals("UnitIcon_Img"))
                         PUP_UnitIcon_Img[i] = t.GetComponent<PackedSprite>();
@@ -380,8 +380,8 @@ public partial class Main_Play_Script : MonoBehaviour
             {
                 PUP_Skill_Button[i] = GameObject.Find((i + 40) + "_PUP_Skill_Button").GetComponent<UIButton>();
                 PUP_Skill_Button[i].SetValueChangedDelegate(MainPlay_Button_Delegate);
-                Transform[] tt = PUP_Skill_Button[i].gameObject.GetComponentsInChildren<Transform>();
-                foreach (Transform t in tt)
+                Transform[] Children = PUP_Skill_Button[i].gameObject.GetComponentsInChildren<Transform>();
+                foreach (Transform t in Children)
                 {
                     if (t.name.Equals("Skill_Img"))
                         PUP_Skill_Img[i] = t.GetComponent<PackedSprite>();
@@ -524,8 +524,8 @@ public partial class Main_Play_Script : MonoBehaviour
             {
                 PRU_Select_Button[i] = GameObject.Find((i + 2) + "_PRU_Select_Button").GetComponent<UIButton>();
                 PRU_Select_Button[i].SetValueChangedDelegate(MainPlay_Button_Delegate);
-                Transform[] tt = PRU_Select_Button[i].gameObject.GetComponentsInChildren<Transform>();
-                foreach (Transform t in tt)
+                Transform[] Children = PRU_Select_Button[i].gameObject.GetComponentsInChildren<Transform>();
+                foreach (Transform t in Children)
                 {
                     if (t.name.Equals("0_UnitIcon_Img"))
                         PRU_UnitIcon_Img[i] = t.GetComponent<PackedSprite>();

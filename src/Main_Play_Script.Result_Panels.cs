@@ -127,8 +127,8 @@ public partial class Main_Play_Script : MonoBehaviour
 			{
 				BossEvent_Set[i] = GameObject.Find((i+1)+"_BossEvent_Set").GetComponent<Transform>();
 				
-				Transform[] ract = BossEvent_Set[i].gameObject.GetComponentsInChildren<Transform>();
-				foreach(Transform tr in ract)
+				Transform[] Children = BossEvent_Set[i].gameObject.GetComponentsInChildren<Transform>();
+				foreach(Transform tr in Children)
 				{
 					if(tr.name.Equals("1_PBE_Boss_Img"))
 					{

@@ -289,16 +289,16 @@ public partial class Unit_Script : MonoBehaviour
 									else
 									{
 										// This is an ability bonus from slot 13: grade times the
-										// AbilityData percent. With grade 2 and 5, Skillen is 0.1,
+										// AbilityData percent. With grade 2 and 5, Ability is 0.1,
 										// so 120 becomes 132.
-										float Skillen = (float)System.Convert.ToDouble(GameController.Instance.SaveData[GameController.Instance.Slot_Index].Arale_Ability_Grade_Bag[ 13 ]) * GameController.Instance.AbilityData[13,3] * 0.01f;
-										Atk_Result += (int)(Atk_Result * Skillen);
+										float Ability = (float)GameController.Instance.SaveData[GameController.Instance.Slot_Index].Arale_Ability_Grade_Bag[ 13 ] * GameController.Instance.AbilityData[13,3] * 0.01f;
+										Atk_Result += (int)(Atk_Result * Ability);
 										// Below 30% HP, slot 19 adds a second bonus on top of the
 										// value already raised, so the two bonuses compound.
 										if(NowHP<MaxHP*0.3f)
 										{
-											Skillen = (float)System.Convert.ToDouble(GameController.Instance.SaveData[GameController.Instance.Slot_Index].Arale_Ability_Grade_Bag[ 19 ]) * GameController.Instance.AbilityData[19,3] * 0.01f;							
-											Atk_Result += (int)(Atk_Result * Skillen);
+											Ability = (float)GameController.Instance.SaveData[GameController.Instance.Slot_Index].Arale_Ability_Grade_Bag[ 19 ] * GameController.Instance.AbilityData[19,3] * 0.01f;							
+											Atk_Result += (int)(Atk_Result * Ability);
 										}
 										
 										if(UnitIndex == 1)

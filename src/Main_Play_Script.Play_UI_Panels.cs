@@ -329,7 +329,7 @@ public partial class Main_Play_Script : MonoBehaviour
         // Maps the hero's x position onto the minimap, where 280 world units span 24 minimap
         // units; x = 140 puts the marker at 12, and x = -280 puts it at -24, the start position
         // used in Play_Arale_UI_Setting.
-        PUP_MiniMap_AralePos_Img.transform.localPosition = new Vector3(PlayerUnit[0].transform.localPosition.x * 24 / 280, 0.5f, -2);
+        PUP_MiniMap_AralePos_Img.transform.localPosition = new Vector3(PlayerUnit[Arale].transform.localPosition.x * 24 / 280, 0.5f, -2);
     }
 
     void Play_Control_UI_Panel_Open() // 2_02.Play_Control_UI_Panel 연다

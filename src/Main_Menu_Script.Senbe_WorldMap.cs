@@ -69,12 +69,12 @@ public partial class Main_Menu_Script : MonoBehaviour {
                 // "7_SLP_Bag_Button".
                 SLP_Bag_Button[i] = GameObject.Find(i + 5 + "_SLP_Bag_Button").GetComponent<UIButton>();
                 SLP_Bag_Button[i].SetValueChangedDelegate(MainMenu_Button_Delegate);
-                Transform[] TempObj;
-                TempObj = SLP_Bag_Button[i].gameObject.GetComponentsInChildren<Transform>();
+                Transform[] Children;
+                Children = SLP_Bag_Button[i].gameObject.GetComponentsInChildren<Transform>();
                 // GetComponentsInChildren also returns the button's own Transform; only children
                 // whose names match exactly are stored, and a missing child leaves that array slot
                 // as it was.
-                foreach (Transform child in TempObj) {
+                foreach (Transform child in Children) {
                     if (child.name.Equals("Skill_Img")) {
                         SLP_Skill_Img[i] = child.GetComponent<PackedSprite>();
                     } else if (child.name.Equals("Bag_Select_Img")) {
@@ -93,9 +93,9 @@ public partial class Main_Menu_Script : MonoBehaviour {
                 // Ability buttons start at prefix 20, so ability 0 is "20_SLP_Ability_Button".
                 SLP_Ability_Button[i] = GameObject.Find(i + 20 + "_SLP_Ability_Button").GetComponent<UIButton>();
                 SLP_Ability_Button[i].SetValueChangedDelegate(MainMenu_Button_Delegate);
-                Transform[] TempObj;
-                TempObj = SLP_Ability_Button[i].gameObject.GetComponentsInChildren<Transform>();
-                foreach (Transform child in TempObj) {
+                Transform[] Children;
+                Children = SLP_Ability_Button[i].gameObject.GetComponentsInChildren<Transform>();
+                foreach (Transform child in Children) {
                     if (child.name.Equals("Ability_Img")) {
                         SLP_Ability_Img[i] = child.GetComponent<PackedSprite>();
                     } else if (child.name.Equals("Ability_Select_Img")) {
@@ -323,9 +323,9 @@ public partial class Main_Menu_Script : MonoBehaviour {
                 // Stage names use prefixes from 12 upward. Each name object holds its own lock
                 // sprite, so the name array and the lock array share indices.
                 WMP_StageName_Img[i] = GameObject.Find(i + 12 + "_WMP_StageName_Img").GetComponent<PackedSprite>();
-                Transform[] TempObj;
-                TempObj = WMP_StageName_Img[i].gameObject.GetComponentsInChildren<Transform>();
-                foreach (Transform child in TempObj) {
+                Transform[] Children;
+                Children = WMP_StageName_Img[i].gameObject.GetComponentsInChildren<Transform>();
+                foreach (Transform child in Children) {
                     if (child.name.Equals("WMP_Lock_Img")) {
                         WMP_Lock_Img[i] = child.GetComponent<PackedSprite>();
                     }
@@ -339,9 +339,9 @@ public partial class Main_Menu_Script : MonoBehaviour {
                 // and index 1 is "20_WMP_MenuKInd_Button".
                 WMP_MenuKInd_Button[i] = GameObject.Find(i + 19 + "_WMP_MenuKInd_Button").GetComponent<UIButton>();
                 WMP_MenuKInd_Button[i].SetValueChangedDelegate(MainMenu_Button_Delegate);
-                Transform[] TempObj;
-                TempObj = WMP_MenuKInd_Button[i].gameObject.GetComponentsInChildren<Transform>();
-                foreach (Transform child in TempObj) {
+                Transform[] Children;
+                Children = WMP_MenuKInd_Button[i].gameObject.GetComponentsInChildren<Transform>();
+                foreach (Transform child in Children) {
                     if (child.name.Equals("WMP_Mode_Button_Img")) {
                         WMP_Mode_Button_Img[i] = child.GetComponent<PackedSprite>();
                     }
@@ -479,9 +479,9 @@ public partial class Main_Menu_Script : MonoBehaviour {
             for (int i = 0; i < WMS_Stage_Button.Length; ++i) {
                 WMS_Stage_Button[i] = GameObject.Find(i + 2 + "_WMS_Stage_Button").GetComponent<UIButton>();
                 WMS_Stage_Button[i].SetValueChangedDelegate(MainMenu_Button_Delegate);
-                Transform[] TempObj;
-                TempObj = WMS_Stage_Button[i].gameObject.GetComponentsInChildren<Transform>();
-                foreach (Transform child in TempObj) {
+                Transform[] Children;
+                Children = WMS_Stage_Button[i].gameObject.GetComponentsInChildren<Transform>();
+                foreach (Transform child in Children) {
                     if (child.name.Equals("WMS_ButtonIcon_Img")) {
                         WMS_ButtonIcon_Img[i] = child.GetComponent<PackedSprite>();
                     } else if (child.name.Equals("WMS_Star_Img")) {

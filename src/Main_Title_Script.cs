@@ -460,9 +460,9 @@ public class Main_Title_Script : MonoBehaviour
 				// "0_SP_Slot_Button" and "1_SP_Slot_Button"; the arrays hold two slots, so
 				// SaveData must have no more than two entries.
 				Slot_Button[i] 			= GameObject.Find(0 + i + "_SP_Slot_Button").GetComponent<UIButton>(); 
-				Transform[] Slot_Temp_ObJ = Slot_Button[i].gameObject.GetComponentsInChildren<Transform>();
+				Transform[] Children = Slot_Button[i].gameObject.GetComponentsInChildren<Transform>();
 
-				foreach(Transform child in Slot_Temp_ObJ)
+				foreach(Transform child in Children)
 				{
 					// Child names fix the array columns: column 0 is the empty background and 1
 					// the filled one; text columns 0 to 4 are level, star, gold, hours and
@@ -525,9 +525,9 @@ public class Main_Title_Script : MonoBehaviour
 
 			Slot_Button_Panel[Select] 	= GameObject.Find("Slot_Button_" + Select + "_Panel").GetComponent<UIPanel>();
 			Slot_Button_Panel[Select].transform.parent = GameObject.Find("1_UI_Object").transform;
-			Transform[] Slot_Temp_ObJ 	= Slot_Button_Panel[Select].gameObject.GetComponentsInChildren<Transform>();
+			Transform[] Children 	= Slot_Button_Panel[Select].gameObject.GetComponentsInChildren<Transform>();
 
-			foreach(Transform child in Slot_Temp_ObJ)
+			foreach(Transform child in Children)
 			{
 				if(child.name.Equals("0_Start_Button")) Slot_Start_Button[Select] 	= child.GetComponent<UIButton>(); 
 				else if(child.name.Equals("1_Delete_Button"))  Slot_Delete_Button[Select] = child.GetComponent<UIButton>();

@@ -141,8 +141,8 @@ public partial class Unit_Script : MonoBehaviour
         // disabled in the prefab is never found and its field stays null. The result also includes
         // this object's own Transform. Every match below compares the exact, case-sensitive name.
         // If two children share a name, the one visited later overwrites the earlier.
-        Transform[] tArr = gameObject.GetComponentsInChildren<Transform>();
-        foreach(Transform t in tArr )
+        Transform[] Children = gameObject.GetComponentsInChildren<Transform>();
+        foreach(Transform t in Children )
         {
             // The child name "Distace_Point" must match the hierarchy spelling exactly. Correcting
             // the spelling only here would leave Distace_Point unassigned.

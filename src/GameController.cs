@@ -3,8 +3,8 @@ using System.Globalization;
 
 /// <summary>
 /// Singleton that holds the game's global state: the screen state, the options, the save slots
-/// and the data tables (filled in GameController.Tables.cs). It carries the one FileSave_Script, which
-/// every save and reset goes through.
+/// and the data tables (filled in GameController.Tables.cs). It carries the one FileSave_Script,
+/// which every save and reset goes through.
 /// </summary>
 public partial class GameController : MonoBehaviour
 {
